@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using Galvavio.Common.DTO;
+using Galvavio.Common.Constants;
+
+
+namespace Galvavio.Common.Helpers
+{
+    public class E208Helper
+    {
+        #region Constants
+        private static string StartCode = "+E208";
+        private static string EXPLot = "$$824";
+        #endregion
+
+        public enum DataType
+        {
+            Numeric = 0,
+            Alphanumeric = 1
+        }
+
+        public static List<GS1Data> ParseList(string data, bool throwException, bool hasCheckSum)
+        {
+
+            try
+            {
+                List < GS1Data > returnList = new List<GS1Data>();
+                // The flag is overwritten, so callers never get an exception from this method.
+                throwException = false;
+                if (!data.StartsWith(StartCode))
+                {
+                    return null;
+                }
+                if (data.StartsWith(StartCode))
+                {
+                    data = data.Substring(StartCode.Length);
+                    // Item number stops two characters before the first "$", dropping those two
+                    // characters; a "$" within two characters of the start makes the length
+                    // negative and throws.
+                    String one = data.Substring(0, data.IndexOf("$") - 2);
+                    data = data.Substring(data.IndexOf("$"));
+                    // Skips five characters for "$$824" without checking their content.
+                    data = data.Substring(EXPLot.Length);
+                    // Expiry here is only four characters, unlike the six-character formats, e.g.
+                    // "+E208ITEM99$$8242601LOTAX" gives item "ITEM", expiry "2601", lot "LOTA".
+                    String two = data.Substring(0, 4);
+                    data = data.Substring(4);
+                    // Lot drops the final character; an empty remainder throws.
+                    String three = data.Substring(0, data.Length - 1);
+
+                    GS1Data firstItem = new GS1Data();
+                    firstItem.Code = "01";
+                    firstItem.Description = "Item Number";
+                    firstItem.Value = one;
+                    firstItem.GS1Type = GS1TypeEnum.GTIN;
+                    returnList.Add(firstItem);
+                    firstItem = new GS1Data();
+                    firstItem.Code = "17";
+                    firstItem.Description = "Expiry Date";
+                    firstItem.Value = two;
+                    firstItem.GS1Type = GS1TypeEnum.Expiry_Date;
+                    returnList.Add(firstItem);
+                    firstItem = new GS1Data();
+                    firstItem.Code = "10";
+                    firstItem.Description = "Lot Number";
+                    firstItem.Value = three;
+                    firstItem.GS1Type = GS1TypeEnum.Lot_Number_N;
+                    returnList.Add(firstItem);
+
+
+                }
+                return returnList;
+            }
+            catch
+            {
+                return null;
+            }
+
+        }
+
+        #region Helpers
+
+
+        #endregion
+    }
+}

@@ -1,0 +1,54 @@
+using Galvavio.Data.Core.DAL;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+
+namespace Galvavio.Data.Core.BLL
+{ 
+    /// <summary>
+    /// Upsert and lookup access for bin activity rows. _dataContext is a separate instance from the
+    /// context handed to the base.
+    /// </summary>
+    public class BSMWarehouseBinActivityBLL : GalvavioEntityModel<BSMWarehouseBinActivity>
+    {
+        private GalvavioDataContext _dataContext;
+
+        public BSMWarehouseBinActivityBLL() : base(new GalvavioDataContext()) 
+        {
+            _dataContext = GalvavioDataContext.CreateDataContext();
+        }
+
+        public List<BSMWarehouseBinActivity> GetListAll()
+        {
+            return (GetAll()).ToList();
+        }
+
+        public BSMWarehouseBinActivity GetById(long id)
+        {
+            return GetAll().Where(x => x.ID == id).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// If no row has entity.ID, the entity is inserted as given. Otherwise only the eight
+        /// fields below are copied onto the stored row, and its other columns keep their values.
+        /// </summary>
+        public async Task<BSMWarehouseBinActivity> UpdateBinActivity(BSMWarehouseBinActivity entity)
+        {
+            var prod = GetById(entity.ID);
+
+            if (prod == null)
+                return base.Insert(entity);
+
+            prod.StockCode = entity.StockCode;
+            prod.StockID = entity.StockID;
+            prod.BSMPalletID = entity.BSMPalletID;
+            prod.BSMWarehouseBinID = entity.BSMWarehouseBinID;
+            prod.Quantity = entity.Quantity;
+            prod.TransactionDate = entity.TransactionDate;
+            prod.CreatedDate = entity.CreatedDate;
+            prod.ActivityType = entity.ActivityType;
+            
+            return base.Update(prod);
+        }
+    }
+}

@@ -1,0 +1,96 @@
+using Galvavio.Common.Constants;
+using Galvavio.Data.Core.BLL;
+using Galvavio.Data.Core.Entities;
+using NLog;
+using System;
+using System.Collections.Generic;
+
+namespace Galvavio.Data.Core.Helpers
+{
+    /// <summary>
+    /// Parses human-readable GS1-128 text with bracketed application identifiers, in the order
+    /// (01), then the (17) expiry, then the lot.
+    /// </summary>
+    public class Code128Helper
+    {
+        private static string ean128StartCode = "]C1";
+        private static string StartCode = "(01)";
+        private static string EXPLot = "(17)";
+        private static string Lot = "(10)";
+        private static string Serial = "(17)";
+        public enum DataType
+        {
+            Numeric,
+            Alphanumeric
+        }
+        
+
+
+        public static List<GS1Data> ParseList(string data, bool throwException, bool hasCheckSum)
+        {
+            try
+            {
+                List<GS1Data> items = new List<GS1Data>();
+
+                throwException = false;
+
+                // Text not beginning with (01) gives null. Parse errors also give null through the
+                // catch.
+                if (!data.StartsWith(StartCode))
+                    return null;                
+                
+                if (data.StartsWith(StartCode ))
+                {
+                    data = data.Substring(StartCode.Length);
+                    // itemnumber
+                    string itemno = data.Substring(0, data.IndexOf("(")-1);
+                    data = data.Substring(data.IndexOf("("));
+                    // Skips four characters, the length of "(17)", whatever identifier actually
+                    // follows.
+                    data = data.Substring(EXPLot.Length);
+                    // The expiry is taken as the next six characters, unchecked.
+                    string explot = data.Substring(0, 6);
+                    data = data.Substring(6);
+                    // The rest, minus its last character, becomes the lot. The next identifier
+                    // text stays in it, so (10)ABC1 yields (10)ABC.
+                    string lot = data.Substring(0, data.Length - 1);
+                    
+
+                    GS1Data itemnoGS1 = new GS1Data
+                    {
+                        Code = "01",
+                        Description = "Item Number",
+                        Value = itemno,
+                        GS1Type = GS1TypeEnum.ItemNumber
+                    };
+                    items.Add(itemnoGS1);                    
+
+                    GS1Data explotGS1 = new GS1Data
+                    {
+                        Code = "17",
+                        Description = "Expiry Date",
+                        Value = explot,
+                        GS1Type = GS1TypeEnum.ExpiryDate
+                    };
+                    items.Add(explotGS1);
+
+                    GS1Data lotGS1 = new GS1Data
+                    {
+                        Code = "10",
+                        Description = "Lot Number",
+                        Value = lot,
+                        GS1Type = GS1TypeEnum.BatchLotNumber
+                    };
+                    items.Add(lotGS1);
+                    
+                }
+
+                return items;
+            }
+            catch
+            {
+                return null;
+            }
+        }
+    }
+}
