@@ -201,12 +201,12 @@ namespace CoreBase.Data.EF
         /// Each call registers a rule for one field. The returned validator is used to chain
         /// conditions onto that rule.
         /// </summary>
-        protected Validator<T, TProperty> RulesForUpdate<TProperty>(Func<T, TProperty> predicate, string fieldName)
+        protected Validator<T, TProperty> RulesForUpdate<TProperty>(Func<T, TProperty> predicate, string fieldName = null)
         {
             return this.UpdateValidator.AddRule<TProperty>(predicate, fieldName);
         }
 
-        protected Validator<T, TProperty> RulesForInsert<TProperty>(Func<T, TProperty> predicate, string fieldName)
+        protected Validator<T, TProperty> RulesForInsert<TProperty>(Func<T, TProperty> predicate, string fieldName = null)
         {
             return this.InsertValidator.AddRule<TProperty>(predicate, fieldName);
         }

@@ -1,0 +1,56 @@
+using System;
+
+namespace Galvavio.Data.Core.DAL
+{
+    #region ProjectResourceType class.
+    /// <summary>
+    /// Entity DAL for ProjectResourceType.
+    /// </summary>
+    public partial class ProjectResourceType
+    {
+        #region Entity Properties
+
+        /// <summary>
+        /// Get/set ID.
+        /// </summary>
+        public long ID { get; set; }
+
+        /// <summary>
+        /// Get/set ResourceTypeID.
+        /// </summary>
+        public long ResourceTypeID { get; set; }
+
+        /// <summary>
+        /// Get/set Reference.
+        /// </summary>
+        public string Reference { get; set; }
+
+        /// <summary>
+        /// Get/set Name.
+        /// </summary>
+        public string Name { get; set; }
+
+        /// <summary>
+        /// Get/set CreatedDate.
+        /// </summary>
+        public Nullable<DateTime> CreatedDate { get; set; }
+
+        /// <summary>
+        /// Get/set ModifiedDate.
+        /// </summary>
+        public Nullable<DateTime> ModifiedDate { get; set; }
+
+        /// <summary>
+        /// Get/set Deleted.
+        /// </summary>
+        public bool Deleted { get; set; }
+
+        /// <summary>
+        /// Get/set CompanyID.
+        /// </summary>
+        public string CompanyID { get; set; }
+
+        #endregion Entity Properties
+    } // End of class ProjectResourceType.
+    #endregion ProjectResourceType class.
+} // End of namespace Galvavio.Data.Core.DAL

@@ -1,0 +1,71 @@
+using System;
+
+namespace Galvavio.Data.Core.DAL
+{
+    #region zSupplier class.
+    /// <summary>
+    /// Entity DAL for zSupplier.
+    /// </summary>
+    public class zSupplier
+    {
+        #region Entity Properties
+
+        /// <summary>
+        /// Get/set ID.
+        /// </summary>
+        public long ID { get; set; }
+
+        /// <summary>
+        /// Get/set AccountRef.
+        /// </summary>
+        public string AccountRef { get; set; }
+
+        /// <summary>
+        /// Get/set Name.
+        /// </summary>
+        public string Name { get; set; }
+
+        /// <summary>
+        /// Get/set Address1.
+        /// </summary>
+        public string Address1 { get; set; }
+
+        /// <summary>
+        /// Get/set Address2.
+        /// </summary>
+        public string Address2 { get; set; }
+
+        /// <summary>
+        /// Get/set Address3.
+        /// </summary>
+        public string Address3 { get; set; }
+
+        /// <summary>
+        /// Get/set Address4.
+        /// </summary>
+        public string Address4 { get; set; }
+
+        /// <summary>
+        /// Get/set CreatedDate.
+        /// </summary>
+        public Nullable<DateTime> CreatedDate { get; set; }
+
+        /// <summary>
+        /// Get/set ModifiedDate.
+        /// </summary>
+        public Nullable<DateTime> ModifiedDate { get; set; }
+
+        /// <summary>
+        /// Get/set DeleteRecord.
+        /// </summary>
+        public bool DeleteRecord { get; set; }
+
+        /// <summary>
+        /// Get/set CompanyID.
+        /// </summary>
+        public string CompanyID { get; set; }
+
+        #endregion Entity Properties
+    } // End of class zSupplier.
+    #endregion zSupplier class.
+} // End of namespace Galvavio.Data.Core.DAL
