@@ -1,4 +1,4 @@
-using static Galvavio.Common.Constants;
+using Galvavio.Common.Constants;
 
 namespace Galvavio.Common.DTO
 {

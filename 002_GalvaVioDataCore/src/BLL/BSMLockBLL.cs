@@ -21,7 +21,7 @@ namespace Galvavio.Data.Core.BLL
         /// </summary>
         public async Task<List<BSMLockVw>> GetListAll()
         {
-            return _dataContext.BSMLockVw.Where(x => x.LockTypeID == (int)LockTypeEnum.SalesOrder).ToList();
+            return _dataContext.BSMLockVw.Where(x => x.LockTypeID == (int)DAL.Enums.LockTypeEnum.LockTypes.Sales_Order).ToList();
         }
 
         public async Task<BSMLock> LockSalesOrder(BSMLock soLock)

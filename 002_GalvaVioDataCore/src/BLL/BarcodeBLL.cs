@@ -79,6 +79,20 @@ namespace Galvavio.Data.Core.BLL
             return await GetAll(x => x.Deleted == false).ToListAsync();
         }
 
+        /// <summary>
+        /// The stock item a scanned text names: through an undeleted barcode row first, then by
+        /// stock code; null when neither matches.
+        /// </summary>
+        public async Task<Stock> GetFullSearchAsync(string searchText)
+        {
+            var barcode = await GetByBarcode(searchText);
+            if (barcode != null)
+            {
+                return await _dataContext.Stock.FirstOrDefaultAsync(s => s.ID == barcode.StockID);
+            }
+            return await _dataContext.Stock.FirstOrDefaultAsync(s => s.StockCode == searchText && !s.Deleted);
+        }
+
         public async Task<List<DAL.Barcode>> GetByStockId(long stockId)
         {
             return await GetAll(x => x.StockID == stockId && x.Deleted == false).ToListAsync();

@@ -4,6 +4,7 @@ using Galvavio.Data.Core.Entities;
 using NLog;
 using System;
 using System.Collections.Generic;
+using GS1Data = Galvavio.Common.DTO.GS1Data;
 
 namespace Galvavio.Data.Core.Helpers
 {

@@ -1,6 +1,7 @@
 using Galvavio.Data.Core.Entities;
 using System;
 using System.Collections.Generic;
+using GS1Data = Galvavio.Common.DTO.GS1Data;
  
 
 

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Galvavio.Common.Constants;
+using GS1Data = Galvavio.Common.DTO.GS1Data;
 
 
 namespace Galvavio.Data.Core.Helpers

@@ -18,6 +18,7 @@ using Galvavio.Data.Core.DAL;
 using Galvavio.Data.Core.Entities;
 using Galvavio.Data.Core.Helpers;
 using Galvavio.Global;
+using GS1StockItem = Galvavio.Data.Core.Entities.GS1StockItem;
 using CoreBase.Validation;
 
 namespace GalvaVio.WebAPI.Controllers

@@ -1,0 +1,1 @@
+<%@ Application Language="C#" Inherits="GalvaVio.WebAPI.WebApiApplication" %>

@@ -1,0 +1,7 @@
+// Namespaces that using directives in this part name and that hold no type yet. A namespace
+// without types is not visible from another assembly, so they are declared where they are used.
+namespace GalvaVio.WebAPI.Providers { }
+namespace GalvaVio.WebAPI.Helpers { }
+namespace Galvavio.Global.Common { }
+namespace GalvaVio.Common.Mapping { }
+namespace EvroRiaNLog { }
