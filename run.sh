@@ -13,7 +13,7 @@ case "${1:-}" in
     dotnet build GalvaVio.sln -nologo -v q
     mkdir -p .run
     set +e
-    mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/GalvaVio.Tests.dll 2>&1 | tee .run/test.log
+    mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/GalvaVio.Tests.dll -noshadow 2>&1 | tee .run/test.log
     set -e
     summary=$(grep -E 'Total: [0-9]+' .run/test.log | tail -1)
     [ -n "$summary" ] || { echo "0 passed, 1 failed"; exit 1; }
