@@ -627,13 +627,12 @@ namespace Galvavio.Data.Core.BLL
                     oldTran.LastUpdated = dateTime;
                     this.Update(oldTran);
 
-                    // The replacement row is attributed to ApplicationData.CurrentUser, not to
-                    // entity.CurrentUser. The Insert override resets the status flags and
-                    // CreatedDate again anyway.
+                    // The replacement row is attributed to the recounting user. The Insert
+                    // override resets the status flags and CreatedDate again anyway.
                     var newTran = new BSMTransaction
                     {
                         BatchReference = entity.Transaction.BatchReference,
-                        UserID = ApplicationData.CurrentUser.ID,
+                        UserID = entity.CurrentUser.ID,
                         TranTypeID = entity.Transaction.TranTypeID,
                         StockID = entity.Transaction.StockID,
                         StockCode = entity.Transaction.StockCode,

@@ -81,7 +81,8 @@ namespace Galvavio.Data.Core.BLL
 
         /// <summary>
         /// The stock item a scanned text names: through an undeleted barcode row first, then by
-        /// stock code; null when neither matches.
+        /// stock code, then by location (a bin code scan, which the caller stops with AbortScan);
+        /// null when none matches.
         /// </summary>
         public async Task<Stock> GetFullSearchAsync(string searchText)
         {
@@ -90,7 +91,8 @@ namespace Galvavio.Data.Core.BLL
             {
                 return await _dataContext.Stock.FirstOrDefaultAsync(s => s.ID == barcode.StockID);
             }
-            return await _dataContext.Stock.FirstOrDefaultAsync(s => s.StockCode == searchText && !s.Deleted);
+            return await _dataContext.Stock.FirstOrDefaultAsync(s => s.StockCode == searchText && !s.Deleted)
+                ?? await _dataContext.Stock.FirstOrDefaultAsync(s => s.Location == searchText && !s.Deleted);
         }
 
         public async Task<List<DAL.Barcode>> GetByStockId(long stockId)

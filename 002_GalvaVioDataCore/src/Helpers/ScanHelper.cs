@@ -41,7 +41,7 @@ namespace Galvavio.Data.Core.Helpers
             bool CheckForGS1Barcode = appSetting.CheckForGS1Barcode;
 
 
-            var retData = new GS1StockItem() { ScannedBarcode = codeCleaned, StockItem = await GetStockItemFromBarcodeAsync(codeCleaned, true) };
+            var retData = new GS1StockItem() { ScannedBarcode = codeCleaned, StockItem = await GetStockItemFromBarcodeAsync(codeCleaned, true), GS1Details = new List<GS1Data>() };
 
             
             //if scannedbarcode is a bincode then we need to abort
@@ -77,7 +77,7 @@ namespace Galvavio.Data.Core.Helpers
                     //barcode must be non 1D or 2D format.  
                     var newRecord = new GS1Data();
                     newRecord.Code = "XX";
-                    newRecord.Description = barcodeType.ToString();
+                    newRecord.Description = "NON-GS1 Barcode";
                     newRecord.Value = codeCleaned;
                     newRecord.GS1Type = GS1TypeEnum.NoGS1Data;
                     gs1Details.Add(newRecord);
@@ -177,15 +177,15 @@ namespace Galvavio.Data.Core.Helpers
         }
 
         /// <summary>
-        /// Parses the cleaned text and never returns an empty list. Unparsed scans get one "XXX"
-        /// entry holding the cleaned text.
+        /// Parses the raw text, so GS separators still end variable-length fields, and never
+        /// returns an empty list. Unparsed scans get one "XX" entry holding the cleaned text.
         /// </summary>
         public static List<GS1Data> GetGS1Details(string barcodeText)
         {
             string codeCleaned = new string(barcodeText.Where(c => !char.IsControl(c)).ToArray());
 
 
-            List<GS1Data> gs1Details = GS1.ParseList(codeCleaned, false, false);
+            List<GS1Data> gs1Details = GS1.ParseList(barcodeText, false, false);
             if (gs1Details == null)
             {
                 gs1Details = new List<GS1Data>();
@@ -193,7 +193,7 @@ namespace Galvavio.Data.Core.Helpers
 
             if (gs1Details.Count() == 0)
             {
-                var data = new GS1Data() { Code = "XXX", Description = "NON-GS1 Barcode", Value = codeCleaned, GS1Type = GS1TypeEnum.NoGS1Data };
+                var data = new GS1Data() { Code = "XX", Description = "NON-GS1 Barcode", Value = codeCleaned, GS1Type = GS1TypeEnum.NoGS1Data };
                 gs1Details.Add(data);
             }
             return gs1Details;
