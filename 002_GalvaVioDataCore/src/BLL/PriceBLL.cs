@@ -137,6 +137,7 @@ namespace Galvavio.Data.Core.BLL
                     }
                 }
             }
+            unitDiscountedPrice = unitSellingPrice;
 
             // A null DiscountRate compares as not equal to 0, so .Value would throw. The rate is a
             // percentage, such as 10 for 10%.
