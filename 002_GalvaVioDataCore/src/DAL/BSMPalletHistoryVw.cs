@@ -3,7 +3,7 @@ using System;
 namespace Galvavio.Data.Core.DAL
 {
     /// <summary>
-    /// One row per pallet content record joined to its stock item's columns. Quantity is decimal
+    /// One row per pallet joined to its stock item's columns. Quantity is decimal
     /// here while the stock quantities below are nullable doubles, so mixing them needs an explicit
     /// conversion.
     /// </summary>

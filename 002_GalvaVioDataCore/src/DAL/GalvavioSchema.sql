@@ -2255,21 +2255,21 @@ FROM [SOPOrder] O
 LEFT JOIN [Customer] C ON C.[AccountRef] = O.[AccountRef] AND C.[Deleted] = 0
 WHERE O.[Deleted] = 0;
 
--- Pallet contents (one row per BSMWarehousePalletContent) with the pallet's UniqueID, the stock item, and
+-- Pallets (one row per BSMWarehousePallet, booked in and out by PalletBLL) with the stock item, and
 -- the warehouse, rack code and bin the pallet stands in (its live BSMWarehouseBinStock row).
 CREATE VIEW [BSMPalletHistoryVw] AS
 SELECT
-    PC.[ID] AS [ID],
-    PC.[StockID] AS [StockID],
-    PC.[StockCode] AS [StockCode],
-    PC.[LotNumber] AS [LotNumber],
-    PC.[ContentBarcode] AS [ContentBarcode],
-    PC.[ExpDate] AS [ExpDate],
-    PC.[Quantity] AS [Quantity],
-    PC.[DateCreated] AS [DateCreated],
-    PC.[Deleted] AS [Deleted],
-    PC.[DateIn] AS [DateIn],
-    PC.[DateOut] AS [DateOut],
+    PL.[ID] AS [ID],
+    PL.[StockID] AS [StockID],
+    PL.[StockCode] AS [StockCode],
+    PL.[LotNumber] AS [LotNumber],
+    PL.[ContentBarcode] AS [ContentBarcode],
+    PL.[ExpDate] AS [ExpDate],
+    PL.[Quantity] AS [Quantity],
+    PL.[DateCreated] AS [DateCreated],
+    PL.[Deleted] AS [Deleted],
+    PL.[DateIn] AS [DateIn],
+    PL.[DateOut] AS [DateOut],
     PL.[UniqueID] AS [UniqueID],
     S.[Description] AS [Description],
     S.[UnitOfSale] AS [UnitOfSale],
@@ -2322,10 +2322,9 @@ SELECT
     W.[Warehouse] AS [Warehouse],
     R.[Code] AS [Code],
     B.[BinLocationName] AS [BinLocationName]
-FROM [BSMWarehousePalletContent] PC
-JOIN [Stock] S ON S.[ID] = PC.[StockID]
-LEFT JOIN [BSMWarehousePallet] PL ON PL.[ID] = PC.[BSMWarehousePalletID]
-LEFT JOIN [BSMWarehouseBinStock] BS ON BS.[BSMPalletID] = PC.[BSMWarehousePalletID] AND BS.[Deleted] = 0
+FROM [BSMWarehousePallet] PL
+JOIN [Stock] S ON S.[ID] = PL.[StockID]
+LEFT JOIN [BSMWarehouseBinStock] BS ON BS.[BSMPalletID] = PL.[ID] AND BS.[Deleted] = 0
 LEFT JOIN [BSMWarehouseBin] B ON B.[ID] = BS.[BSMWarehouseBinID]
 LEFT JOIN [BSMWarehouseRack] R ON R.[ID] = B.[BSMWarehouseRackID]
 LEFT JOIN [BSMWarehouse] W ON W.[ID] = R.[BSMWarehouseID];
@@ -2523,7 +2522,7 @@ SELECT
     B.[ScanCode] AS [ScanCode]
 FROM [BSMWarehouseBin] B;
 
--- Bin stock rows with their bin, stock item and pallet.
+-- Live bin stock rows with their bin, stock item and pallet.
 CREATE VIEW [BSMWarehouseLevelStockVw] AS
 SELECT
     BS.[ID] AS [WarehouseBinStockID],
@@ -2542,7 +2541,8 @@ SELECT
 FROM [BSMWarehouseBinStock] BS
 JOIN [BSMWarehouseBin] B ON B.[ID] = BS.[BSMWarehouseBinID]
 LEFT JOIN [Stock] S ON S.[ID] = BS.[StockID]
-LEFT JOIN [BSMWarehousePallet] PL ON PL.[ID] = BS.[BSMPalletID];
+LEFT JOIN [BSMWarehousePallet] PL ON PL.[ID] = BS.[BSMPalletID]
+WHERE BS.[Deleted] = 0;
 
 -- Live bin stock with bin, rack, warehouse, pallet and stock item.
 CREATE VIEW [BSMWarehouseStockVw] AS
