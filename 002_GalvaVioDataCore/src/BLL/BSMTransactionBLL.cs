@@ -363,10 +363,8 @@ namespace Galvavio.Data.Core.BLL
             using (var bllTraceableTransaction = new BSMTraceableTransactionBLL())
             {
                 var delTraceables = await bllTraceableTransaction.GetByTransactionID(entity.Transaction.ID);
-                // Existing traceable links are cleared before the incoming list is written. The
-                // inline comment says all records for the transaction are removed, but only the
-                // first record is passed in.
-                await bllTraceableTransaction.DeleteTraceableTransaction(delTraceables.FirstOrDefault()); //deletes all the records associated with the transaction 
+                // Existing traceable links are cleared before the incoming list is written.
+                foreach (var delTraceable in delTraceables) await bllTraceableTransaction.DeleteTraceableTransaction(delTraceable); //deletes all the records associated with the transaction 
                 var traceablesToAdd = new List<BSMTraceableTransaction>();
                 BSMTraceableTransaction traceableTransaction;
                 foreach(var item in entity.Traceables)

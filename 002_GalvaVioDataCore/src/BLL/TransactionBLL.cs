@@ -64,6 +64,7 @@ namespace Galvavio.Data.Core.BLL
                 {
                     // The scanned quantity replaces the stored one rather than being added to it.
                     existingTransaction.Quantity = trans.Quantity;
+                    tranId = existingTransaction;
                 }
                 else
                 {
@@ -293,6 +294,7 @@ namespace Galvavio.Data.Core.BLL
             return (from t in _dataContext.BSMTransaction
                    join s in _dataContext.Stock on t.StockID equals s.ID
                    where (t.BatchReference == batchReference)
+                   orderby t.ID
                    select new TransactionActivityDTO { ID = t.ID, Code = s.StockCode, Name = s.Description, Quantity = t.Quantity }).ProjectTo<TransactionActivityDTO>(Mapper.ConfigurationProvider);
         }
         /// <summary>

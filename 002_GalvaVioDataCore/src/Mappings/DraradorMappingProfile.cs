@@ -27,6 +27,7 @@ namespace Galvavio.Data.Core.Mappings
             CreateMap<BSMSalesOrderLineVw, SOLineDTO>().ReverseMap();
             CreateMap<BSMTraceableTransaction, TraceableTransactionDTO>().ReverseMap();
             CreateMap<BSMCourrierLabel, CourierLabelDTO>().ReverseMap();
+            CreateMap<TransactionActivityDTO, TransactionActivityDTO>().ConvertUsing(x => x);
             #endregion
 
             CreateMap<GRNItem, GRNDetailDTO>().ReverseMap();
