@@ -1,8 +1,12 @@
 using GalvaVio.WebAPI;
 using Galvavio.Global;
+using Newtonsoft.Json.Linq;
 using System;
 using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
 using System.Web.Http;
+using Xunit;
 
 namespace GalvaVio.Tests
 {
@@ -24,6 +28,30 @@ namespace GalvaVio.Tests
                 client.DefaultRequestHeaders.Add("apiKey", Key);
             }
             return client;
+        }
+
+        /// <summary>
+        /// Sends a request with the body, if any, as JSON.
+        /// </summary>
+        public static Task<HttpResponseMessage> SendJson(this HttpClient client, HttpMethod method, string url, object body = null)
+        {
+            var request = new HttpRequestMessage(method, url);
+            if (body != null)
+            {
+                request.Content = new StringContent(JToken.FromObject(body).ToString(), Encoding.UTF8, "application/json");
+            }
+            return client.SendAsync(request);
+        }
+
+        /// <summary>
+        /// Sends a request, asserts it succeeded and returns its JSON answer.
+        /// </summary>
+        public static async Task<JToken> Call(this HttpClient client, HttpMethod method, string url, object body = null)
+        {
+            var response = await client.SendJson(method, url, body);
+            var text = await response.Content.ReadAsStringAsync();
+            Assert.True(response.IsSuccessStatusCode, url + ": " + text);
+            return JToken.Parse(text);
         }
     }
 }

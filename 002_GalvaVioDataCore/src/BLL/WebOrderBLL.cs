@@ -149,7 +149,7 @@ namespace Galvavio.Data.Core.BLL
             if (!webOrderNumbersResult.Any()) return new List<WebSalesOrderDTO>();
 
             var webOrderNumbers = webOrderNumbersResult.Select(x => x.OrderNumber).ToList();
-            var webOrderIDDictionary = webOrderNumbersResult.ToDictionary(x => x.OrderNumber.Trim(), x => x.ID);
+            var webOrderIDDictionary = webOrderNumbersResult.GroupBy(x => x.OrderNumber.Trim()).ToDictionary(x => x.Key, x => x.First().ID);
 
             var sopOrdersResult = await _dataContext.zSOPOrder
                 .Where(x => x.AccountRef == accountRef && webOrderNumbers.Contains(x.OrderNumber.ToString()))
