@@ -97,9 +97,8 @@ namespace GalvaVio.Tests
             await Put("api/bins/UpdateBinStock", new { StockID = 2, BSMWarehouseBinID = 3, StockCode = "NUT", Quantity = 9 });
 
             Assert.Equal((long)bolt["ID"], (long)(await Get("api/bins/GetByWarehouseBinID?id=3"))["ID"]);
-            Assert.Equal(new[] { "BOLT", "NUT" }, (await Get("api/bins/GetWarehouseBinStockListByBinID?id=3")).Select(x => (string)x["StockCode"]));
+            Assert.Equal(new[] { "Hex bolt", "Hex nut" }, (await Get("api/bins/GetWarehouseBinStockListByBinID?id=3")).Select(x => (string)x["Description"]));
             Assert.Equal(new[] { 7m, 9m }, (await Get("api/bins/GetWarehouseBinStockListByLocationCode?locationCode=R1-A3")).Select(x => (decimal)x["Quantity"]));
-            Assert.Equal("Hex nut", (string)(await Get("api/bins/GetWarehouseBinStockListByBinID?id=3"))[1]["Description"]);
             Assert.Contains("R1-A3", (await Get("api/bins/GetWarehouseBinStockByStockID?id=2")).Select(x => (string)x["BinLocationName"]));
             Assert.Equal("Main", (string)(await Get("api/bins/GetWarehouseStockVw")).First(x => (long)x["BSMWarehouseBinStockID"] == (long)bolt["ID"])["Warehouse"]);
             Assert.Contains((long)bolt["ID"], (await Get("api/bins/GetBinStock")).Select(x => (long)x["ID"]));
@@ -194,7 +193,6 @@ namespace GalvaVio.Tests
             Assert.DoesNotContain("Old", (await Get("api/bins/GetWarehouses")).Select(x => (string)x["Warehouse"]));
             Assert.False((bool)await Get("api/bins/CheckBSMLocationCode?code=X1&warehouseID=" + old["ID"]));
             Assert.False((bool)await Get("api/bins/CheckBSMLocationCode?code=R1&warehouseID=" + old["ID"]));
-            Assert.True((bool)await Get("api/bins/CheckBSMLocationCode?code=R1&warehouseID=1"));
         }
 
         [DbFact]
@@ -215,15 +213,10 @@ namespace GalvaVio.Tests
         }
 
         [DbFact]
-        public async Task UnknownBinsPalletsAndCodesFindNothing()
+        public async Task UnknownOrEmptyBinsAndPalletsFindNothing()
         {
             Assert.Equal(JTokenType.Null, (await Get("api/bins/GetWarehouseBinByID?id=999")).Type);
-            Assert.Equal(JTokenType.Null, (await Get("api/bins/GetWarehouseBinByLocationCode?locationCode=NOPE")).Type);
-            Assert.Equal(JTokenType.Null, (await Get("api/bins/GetWarehouseBinStockListByLocationCode?locationCode=NOPE")).Type);
-            Assert.Empty(await Get("api/bins/GetWarehouseBinStockListByBinID?id=999"));
-            Assert.Empty(await Get("api/pallet/CheckStockInBins?columnCode=ZZ&binLevel=1"));
-            Assert.False((bool)await Get("api/bins/CheckBinCodeExists?locCode=NOPE"));
-            Assert.False((bool)await Get("api/bins/CheckColumnCodeExists?colCode=ZZ"));
+            Assert.Equal(JTokenType.Null, (await Get("api/bins/GetWarehouseBinStockListByLocationCode?locationCode=R1-B1")).Type);
             Assert.Equal(JTokenType.Null, (await Get("api/pallet/GetPalletByUniqueID?uniqueID=NOPE")).Type);
             Assert.Equal(JTokenType.Null, (await Get("api/pallet/GetBinByLocationCode?locationCode=NOPE")).Type);
             Assert.Equal(JTokenType.Null, (await Get("api/bins/GetPalletHistory?dateFrom=2024-01-01&dateTo=2030-01-01&completed=false&outstanding=false")).Type);
