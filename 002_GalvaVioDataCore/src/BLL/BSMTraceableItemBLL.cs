@@ -355,7 +355,7 @@ namespace Galvavio.Data.Core.BLL
                     }
                 }
 
-                return await GetAll().Where(x => x.StockID == stockId && x.Deleted == false && x.Quantity > 0).ToListAsync();
+                return traceableItemsInStock;
             }
 
         }

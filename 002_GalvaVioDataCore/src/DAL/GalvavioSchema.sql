@@ -2079,7 +2079,7 @@ CREATE TABLE [BSMSetting] (
 -- STOCK_CODE, DESCRIPTION, QTY_ORDER) and SOPOrderBLL.GetSOPOrderTraceableLinesAsync (SOP_ITEM:
 -- ID, SOP_ID, STOCKID, LineType, LotTracked, SerialTracked, ExpiryDate, QtyOrder).  The two
 -- queries name the ordered quantity differently (QTY_ORDER, QtyOrder), so both columns exist.
--- ExpiryDate is the expiry-tracking flag, alongside LotTracked and SerialTracked.
+-- ExpiryDate is the line's expiry date (OrderTraceableLine.ExpiryDate, which receives it, is a date).
 -- STOCK, the other table they read, is the Stock table above (table names are case-insensitive).
 CREATE TABLE [SOP_ITEM] (
     [ID] INTEGER PRIMARY KEY,
@@ -2093,7 +2093,7 @@ CREATE TABLE [SOP_ITEM] (
     [LineType] SMALLINT,
     [LotTracked] BIT,
     [SerialTracked] BIT,
-    [ExpiryDate] BIT
+    [ExpiryDate] DATETIME
 );
 
 -- ------------------------------------------------------------------------------------------------

@@ -20,5 +20,14 @@ namespace Galvavio.Data.Core.DAL
         public string LotNumber { get; set; }
         public string SerialNumber { get; set; }
         public DateTime? ExpiryDate { get; set; }
+        // The columns GetSOPOrderTraceableLinesAsync selects, under the names it gives them.
+        public long LineID { get; set; }
+        public long? ItemID { get; set; }
+        public string StockCode { get; set; }
+        public string Description { get; set; }
+        public short? LineType { get; set; }
+        public bool? LotTracked { get; set; }
+        public bool? SerialTracked { get; set; }
+        public double? QtyOrder { get; set; }
     }
 }
