@@ -1111,7 +1111,7 @@ namespace GalvaVio.WebAPI.Controllers
         /// Delete 
         /// </summary>
         /// <returns></returns>
-        [Route("api/transactions/nooflines/{batchReference}")]
+        [Route("api/transactions/nooflines/{batchRef}")]
         [HttpDelete]
         public async System.Threading.Tasks.Task<IHttpActionResult> DeleteBaseLinkedTransactions(string batchRef, string stockCode)
         {
