@@ -36,18 +36,16 @@ namespace GalvaVio.Tests
             }
         }
 
-        private async Task<JToken> Read(HttpResponseMessage response)
-        {
-            var text = response.Content == null ? "" : await response.Content.ReadAsStringAsync();
-            Assert.True(response.IsSuccessStatusCode, text);
-            return text.Length == 0 ? null : JToken.Parse(text);
-        }
+        private Task<JToken> Get(string url) => client.Call(HttpMethod.Get, url);
 
-        private async Task<JToken> Get(string url) => await Read(await client.GetAsync(url));
+        private Task<JToken> Post(string url, object body) => client.Call(HttpMethod.Post, url, body);
 
-        private async Task<JToken> Post(string url, object body) => await Read(await client.PostAsJsonAsync(url, body));
+        private Task<JToken> Put(string url, object body) => client.Call(HttpMethod.Put, url, body);
 
-        private async Task<JToken> Put(string url, object body) => await Read(await client.PutAsJsonAsync(url, body));
+        /// <summary>
+        /// The pallet writes answer no content whatever happens.
+        /// </summary>
+        private async Task Pallet(HttpMethod method, string action, object body) => Assert.Equal(HttpStatusCode.NoContent, (await client.SendJson(method, "api/pallet/" + action, body)).StatusCode);
 
         private object Scalar(string sql)
         {
@@ -108,13 +106,13 @@ namespace GalvaVio.Tests
         public async Task J53PalletsArePutAwayMovedAndBookedOut()
         {
             Assert.False((bool)await Get("api/pallet/CheckUniqueID?uniqueID=P1"));
-            await Post("api/pallet/InsertPallet", new { UniqueID = "P1", StockID = 1, StockCode = "BOLT", Quantity = 10, DateIn = "2024-05-01", BSMWarehouseBinID = 7 });
-            await Post("api/pallet/InsertPallet", new { UniqueID = "P2", StockID = 2, StockCode = "NUT", Quantity = 20, DateIn = "2024-05-01", BSMWarehouseBinID = 8 });
+            await Pallet(HttpMethod.Post, "InsertPallet", new { UniqueID = "P1", StockID = 1, StockCode = "BOLT", Quantity = 10, DateIn = "2024-05-01", BSMWarehouseBinID = 7 });
+            await Pallet(HttpMethod.Post, "InsertPallet", new { UniqueID = "P2", StockID = 2, StockCode = "NUT", Quantity = 20, DateIn = "2024-05-01", BSMWarehouseBinID = 8 });
             var p1 = (long)(await Get("api/pallet/GetPalletByUniqueID?uniqueID=P1"))["ID"];
             var p2 = (long)(await Get("api/pallet/GetPalletByUniqueID?uniqueID=P2"))["ID"];
 
-            await Put("api/pallet/UpdatePalletLocation", new { WarsehouseBin = new { ID = 9 }, Pallet = new { ID = p1 } });
-            await Put("api/pallet/UpdatePalletOut", new { ID = p2 });
+            await Pallet(HttpMethod.Put, "UpdatePalletLocation", new { WarsehouseBin = new { ID = 9 }, Pallet = new { ID = p1 } });
+            await Pallet(HttpMethod.Put, "UpdatePalletOut", new { ID = p2 });
 
             Assert.True((bool)await Get("api/pallet/CheckUniqueID?uniqueID=P1"));
             Assert.Equal("R1-C3", (string)(await Get("api/bins/GetWarehouseBinStockByPalletID?id=" + p1))["BinLocationName"]);
@@ -126,8 +124,8 @@ namespace GalvaVio.Tests
         [DbFact]
         public async Task J54APalletIsFoundByUniqueIdIdBinAndLocation()
         {
-            await Post("api/pallet/InsertPallet", new { UniqueID = "P3", StockID = 1, StockCode = "BOLT", Quantity = 3, DateIn = "2024-05-02", BSMWarehouseBinID = 1 });
-            await Post("api/pallet/InsertPallet", new { UniqueID = "P4", StockID = 2, StockCode = "NUT", Quantity = 4, DateIn = "2024-05-02", BSMWarehouseBinID = 2 });
+            await Pallet(HttpMethod.Post, "InsertPallet", new { UniqueID = "P3", StockID = 1, StockCode = "BOLT", Quantity = 3, DateIn = "2024-05-02", BSMWarehouseBinID = 1 });
+            await Pallet(HttpMethod.Post, "InsertPallet", new { UniqueID = "P4", StockID = 2, StockCode = "NUT", Quantity = 4, DateIn = "2024-05-02", BSMWarehouseBinID = 2 });
 
             var p3 = await Get("api/pallet/GetPalletByUniqueID?uniqueID=P3");
             Assert.Equal("BOLT", (string)p3["StockCode"]);
@@ -158,9 +156,9 @@ namespace GalvaVio.Tests
             await Put("api/bins/InsertBinActivity", new { StockID = 2, BSMWarehouseBinID = 11, StockCode = "NUT", Quantity = 2, ActivityType = 2, TransactionDate = "2024-06-02", CreatedDate = "2024-06-02" });
             var first = (await Get("api/bins/GetBinHistory?binId=11")).First();
             await Put("api/bins/UpdateBinActivity", new { ID = (long)first["ID"], StockID = 1, BSMWarehouseBinID = 11, StockCode = "BOLT", Quantity = 4, ActivityType = 5, CreatedDate = "2024-06-01" });
-            await Post("api/pallet/InsertPallet", new { UniqueID = "P7", StockID = 1, StockCode = "BOLT", Quantity = 1, DateIn = "2025-01-02", BSMWarehouseBinID = 11 });
-            await Post("api/pallet/InsertPallet", new { UniqueID = "P8", StockID = 2, StockCode = "NUT", Quantity = 1, DateIn = "2025-01-02", BSMWarehouseBinID = 11 });
-            await Put("api/pallet/UpdatePalletOut", new { ID = (long)(await Get("api/pallet/GetPalletByUniqueID?uniqueID=P8"))["ID"] });
+            await Pallet(HttpMethod.Post, "InsertPallet", new { UniqueID = "P7", StockID = 1, StockCode = "BOLT", Quantity = 1, DateIn = "2025-01-02", BSMWarehouseBinID = 11 });
+            await Pallet(HttpMethod.Post, "InsertPallet", new { UniqueID = "P8", StockID = 2, StockCode = "NUT", Quantity = 1, DateIn = "2025-01-02", BSMWarehouseBinID = 11 });
+            await Pallet(HttpMethod.Put, "UpdatePalletOut", new { ID = (long)(await Get("api/pallet/GetPalletByUniqueID?uniqueID=P8"))["ID"] });
 
             var history = await Get("api/bins/GetBinHistory?binId=11");
             Assert.Equal(new[] { "Out", "Move Out" }, history.Select(x => (string)x["Activity"]));
@@ -173,7 +171,7 @@ namespace GalvaVio.Tests
         [DbFact]
         public async Task J57StorageBillingLinesAreRaisedAsOneUnpostedBatch()
         {
-            var response = await client.PutAsJsonAsync("api/warehouses/UpdateBilling", new[]
+            var response = await client.SendJson(HttpMethod.Put, "api/warehouses/UpdateBilling", new[]
             {
                 new { AccountRef = "CUST1", BillingCode = "STORE", InvoiceDate = "2024-06-30", Reference = "JUN", Description = "Pallet storage", Qty = 3m, Price = 2.5m },
                 new { AccountRef = "CUST2", BillingCode = "HANDLE", InvoiceDate = "2024-06-30", Reference = "JUN", Description = "Handling", Qty = 1m, Price = 4m }
@@ -198,15 +196,15 @@ namespace GalvaVio.Tests
         [DbFact]
         public async Task ABookedOutPalletIsOnlyFoundAsDeletedUntilItIsPutAwayAgain()
         {
-            await Post("api/pallet/InsertPallet", new { UniqueID = "P9", StockID = 1, StockCode = "BOLT", Quantity = 2, DateIn = "2024-05-04", BSMWarehouseBinID = 12 });
+            await Pallet(HttpMethod.Post, "InsertPallet", new { UniqueID = "P9", StockID = 1, StockCode = "BOLT", Quantity = 2, DateIn = "2024-05-04", BSMWarehouseBinID = 12 });
             var p9 = (long)(await Get("api/pallet/GetPalletByUniqueID?uniqueID=P9"))["ID"];
-            await Put("api/pallet/UpdatePalletOut", new { ID = p9 });
+            await Pallet(HttpMethod.Put, "UpdatePalletOut", new { ID = p9 });
 
             Assert.Equal(JTokenType.Null, (await Get("api/pallet/GetPalletByUniqueID?uniqueID=P9")).Type);
             Assert.Equal(JTokenType.Null, (await Get("api/pallet/GetPalletByBinID?id=12")).Type);
             Assert.Equal(p9, (long)(await Get("api/pallet/GetDeletedPalletByUniqueID?uniqueID=P9"))["ID"]);
 
-            await Put("api/pallet/UpdatePalletLocation", new { WarsehouseBin = new { ID = 12 }, Pallet = new { ID = p9 } });
+            await Pallet(HttpMethod.Put, "UpdatePalletLocation", new { WarsehouseBin = new { ID = 12 }, Pallet = new { ID = p9 } });
 
             Assert.Equal(p9, (long)(await Get("api/pallet/GetPalletByBinID?id=12"))["ID"]);
             Assert.Equal(JTokenType.Null, (await Get("api/pallet/GetPalletByUniqueID?uniqueID=P9"))["DateOut"].Type);
@@ -220,7 +218,7 @@ namespace GalvaVio.Tests
             Assert.Equal(JTokenType.Null, (await Get("api/pallet/GetPalletByUniqueID?uniqueID=NOPE")).Type);
             Assert.Equal(JTokenType.Null, (await Get("api/pallet/GetBinByLocationCode?locationCode=NOPE")).Type);
             Assert.Equal(JTokenType.Null, (await Get("api/bins/GetPalletHistory?dateFrom=2024-01-01&dateTo=2030-01-01&completed=false&outstanding=false")).Type);
-            Assert.Equal(HttpStatusCode.NoContent, (await client.PutAsJsonAsync("api/pallet/UpdatePalletOut", new { ID = 999 })).StatusCode);
+            await Pallet(HttpMethod.Put, "UpdatePalletOut", new { ID = 999 });
         }
     }
 }
