@@ -85,6 +85,9 @@ CREATE TABLE [BSMLayoutGroup] (
     [MobileLayout] BIT NOT NULL,
     [CompanyID] TEXT COLLATE NOCASE
 );
+-- The default layout group: BSMLayoutGroupBLL.Save expects one to exist before any group is
+-- made the default, and web documents (J65) use its report layouts.
+INSERT INTO [BSMLayoutGroup] ([Name], [IsDefaultLayout], [Deleted], [MobileLayout]) VALUES ('Default', 1, 0, 0);
 
 CREATE TABLE [BSMLock] (
     [ID] INTEGER PRIMARY KEY AUTOINCREMENT,
