@@ -48,7 +48,14 @@ namespace GalvaVio.Tests
         /// </summary>
         public static async Task<JToken> Call(this HttpClient client, HttpMethod method, string url, object body = null)
         {
-            var response = await client.SendJson(method, url, body);
+            return await (await client.SendJson(method, url, body)).Read(url);
+        }
+
+        /// <summary>
+        /// Asserts an answer succeeded and returns its JSON.
+        /// </summary>
+        public static async Task<JToken> Read(this HttpResponseMessage response, string url = "")
+        {
             var text = await response.Content.ReadAsStringAsync();
             Assert.True(response.IsSuccessStatusCode, url + ": " + text);
             return JToken.Parse(text);

@@ -17,27 +17,20 @@ namespace GalvaVio.Tests
 
         private static StringContent Json(object body) => new StringContent(JObject.FromObject(body).ToString(), Encoding.UTF8, "application/json");
 
-        private async Task<JToken> Read(HttpResponseMessage response)
-        {
-            var text = await response.Content.ReadAsStringAsync();
-            Assert.True(response.IsSuccessStatusCode, text);
-            return JToken.Parse(text);
-        }
-
         [DbFact]
         public async Task J70MasterDataIsCreatedReadChangedAndDeleted()
         {
-            var created = await Read(await client.PostAsync("api/taxcodes", Json(new { TaxCode1 = "T1", Description = "Standard", TaxRate = 20.0, CompanyID = "1" })));
-            await Read(await client.PostAsync("api/taxcodes", Json(new { TaxCode1 = "T0", Description = "Zero", TaxRate = 0.0, CompanyID = "1" })));
+            var created = await Api.Read(await client.PostAsync("api/taxcodes", Json(new { TaxCode1 = "T1", Description = "Standard", TaxRate = 20.0, CompanyID = "1" })));
+            await Api.Read(await client.PostAsync("api/taxcodes", Json(new { TaxCode1 = "T0", Description = "Zero", TaxRate = 0.0, CompanyID = "1" })));
             long id = (long)created["ID"];
 
             var changed = (JObject)created;
             changed["TaxRate"] = 17.5;
             Assert.Equal(HttpStatusCode.NoContent, (await client.PutAsync($"api/taxcodes/{id}", Json(changed))).StatusCode);
-            Assert.Equal(17.5, (double)(await Read(await client.GetAsync($"api/taxcodes/{id}")))["TaxRate"]);
-            Assert.Equal(2, ((JArray)await Read(await client.GetAsync("api/taxcodes"))).Count);
+            Assert.Equal(17.5, (double)(await Api.Read(await client.GetAsync($"api/taxcodes/{id}")))["TaxRate"]);
+            Assert.Equal(2, ((JArray)await Api.Read(await client.GetAsync("api/taxcodes"))).Count);
 
-            Assert.Equal("T1", (string)(await Read(await client.DeleteAsync($"api/taxcodes/{id}")))["TaxCode1"]);
+            Assert.Equal("T1", (string)(await Api.Read(await client.DeleteAsync($"api/taxcodes/{id}")))["TaxCode1"]);
             Assert.Equal(HttpStatusCode.NotFound, (await client.GetAsync($"api/taxcodes/{id}")).StatusCode);
             Assert.Equal(HttpStatusCode.NotFound, (await client.DeleteAsync($"api/taxcodes/{id}")).StatusCode);
         }
@@ -56,11 +49,11 @@ namespace GalvaVio.Tests
         [DbFact]
         public async Task J71OperationalRowsAreCreatedReadAndChanged()
         {
-            var bin = (JObject)await Read(await client.PostAsync("api/bin", Json(new { BSMWarehouseRackID = 1, BinLocationName = "A-01", BinLevel = 1, BinSpace = 1, BinColumn = 1, ScanCode = "A01" })));
+            var bin = (JObject)await Api.Read(await client.PostAsync("api/bin", Json(new { BSMWarehouseRackID = 1, BinLocationName = "A-01", BinLevel = 1, BinSpace = 1, BinColumn = 1, ScanCode = "A01" })));
             bin["ScanCode"] = "A01X";
 
             Assert.Equal(HttpStatusCode.NoContent, (await client.PutAsync($"api/bin/{bin["ID"]}", Json(bin))).StatusCode);
-            Assert.Equal("A01X", (string)(await Read(await client.GetAsync($"api/bin/{bin["ID"]}")))["ScanCode"]);
+            Assert.Equal("A01X", (string)(await Api.Read(await client.GetAsync($"api/bin/{bin["ID"]}")))["ScanCode"]);
         }
     }
 }

@@ -81,18 +81,9 @@ namespace GalvaVio.Tests
             db.Exec($"INSERT OR IGNORE INTO [{table}] ({string.Join(", ", given.Select(x => "[" + x + "]"))}) VALUES ({string.Join(", ", all.Select((x, i) => "@p" + i))})", all.ToArray());
         }
 
-        private async Task<JToken> Get(string url)
-        {
-            var response = await client.GetAsync(url);
-            var body = await response.Content.ReadAsStringAsync();
-            Assert.True(response.IsSuccessStatusCode, url + ": " + body);
-            return JToken.Parse(body);
-        }
+        private Task<JToken> Get(string url) => client.Call(HttpMethod.Get, url);
 
-        private async Task<HttpResponseMessage> Send(HttpMethod method, string url, object body)
-        {
-            return await client.SendAsync(new HttpRequestMessage(method, url) { Content = new StringContent(JToken.FromObject(body).ToString(), Encoding.UTF8, "application/json") });
-        }
+        private Task<HttpResponseMessage> Send(HttpMethod method, string url, object body) => client.SendJson(method, url, body);
 
         [DbFact]
         public async Task J07AScanFindsItsItemByBarcodeOrGs1Gtin()
