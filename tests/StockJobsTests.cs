@@ -151,6 +151,8 @@ namespace GalvaVio.Tests
             Assert.Equal(new[] { "BOLT" }, page["Items"].Select(x => (string)x["StockCode"]));
             Assert.Equal(new[] { "BOLT", "KIT" }, bySupplier["Items"].Select(x => (string)x["StockCode"]));
             Assert.Equal(new[] { "NUT" }, (await Get("api/supplier/GetStockItemsBySupplier?supplierRef=SUP2")).Select(x => (string)x["StockCode"]));
+            Assert.Equal(new[] { "BOLT", "KIT" }, (await Get("api/stock/2/0")).Select(x => (string)x["StockCode"]));
+            Assert.Equal("NUT", (string)(await Get("api/stock/2/1")).First()["StockCode"]);
         }
 
         [DbFact]

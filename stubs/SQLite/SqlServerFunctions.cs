@@ -1,7 +1,8 @@
 // Stand-in for the SQL Server built-in functions that the given raw SQL calls: getdate()
 // (GalvavioDataContext.GetDateTime, GalvavioEntityModel.GetDateTime) and ISNULL(a, b)
-// (BillOfMaterialsBLL, BSMTraceableItemBLL, SOPOrderBLL). They are SQLite functions of the same
-// names, registered once per process by SQLiteDbConfiguration, so every SQLite connection has
+// (BillOfMaterialsBLL, BSMTraceableItemBLL, SOPOrderBLL), and the aggregate BigCount that EF
+// writes for LongCount (StockController's paged list; COUNT_BIG on SQL Server). They are SQLite
+// functions of the same names, registered once per process by SQLiteDbConfiguration, so every SQLite connection has
 // them. ISNULL is also a keyword in SQLite's grammar, so the call is reached through
 // SqlServerSyntaxInterceptor, which quotes the name.
 using System;
@@ -25,6 +26,7 @@ namespace Stubs.SQLite
                 }
                 SQLiteFunction.RegisterFunction(typeof(GetDateFunction));
                 SQLiteFunction.RegisterFunction(typeof(IsNullFunction));
+                SQLiteFunction.RegisterFunction(typeof(BigCountFunction));
                 _registered = true;
             }
         }
@@ -54,6 +56,24 @@ namespace Stubs.SQLite
         {
             object check = args[0];
             return check == null || check is DBNull ? args[1] : check;
+        }
+    }
+
+    /// <summary>
+    /// BigCount(expr): the number of rows, as COUNT counts them (rows whose expr is not NULL).
+    /// </summary>
+    [SQLiteFunction(Name = "BigCount", Arguments = -1, FuncType = FunctionType.Aggregate)]
+    public sealed class BigCountFunction : SQLiteFunction
+    {
+        public override void Step(object[] args, int stepNumber, ref object contextData)
+        {
+            bool counted = args.Length == 0 || !(args[0] == null || args[0] is DBNull);
+            contextData = (long)(contextData ?? 0L) + (counted ? 1L : 0L);
+        }
+
+        public override object Final(object contextData)
+        {
+            return contextData ?? 0L;
         }
     }
 }
