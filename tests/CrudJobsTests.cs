@@ -29,6 +29,7 @@ namespace GalvaVio.Tests
             Assert.Equal(HttpStatusCode.NoContent, (await client.PutAsync($"api/taxcodes/{id}", Json(changed))).StatusCode);
             Assert.Equal(17.5, (double)(await Api.Read(await client.GetAsync($"api/taxcodes/{id}")))["TaxRate"]);
             Assert.Equal(2, ((JArray)await Api.Read(await client.GetAsync("api/taxcodes"))).Count);
+            Assert.Equal(HttpStatusCode.NotFound, (await client.PutAsync("api/taxcodes/777", Json(new { ID = 777, TaxCode1 = "T7", TaxRate = 5.0 }))).StatusCode);
 
             Assert.Equal("T1", (string)(await Api.Read(await client.DeleteAsync($"api/taxcodes/{id}")))["TaxCode1"]);
             Assert.Equal(HttpStatusCode.NotFound, (await client.GetAsync($"api/taxcodes/{id}")).StatusCode);

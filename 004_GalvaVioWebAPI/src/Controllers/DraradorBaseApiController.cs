@@ -66,7 +66,9 @@ namespace GalvaVio.WebAPI.Controllers
             catch (DbUpdateConcurrencyException)
             {
                 // A concurrency failure means the row changed or vanished. A row that no longer
-                // exists maps to 404, and a genuine conflict is rethrown.
+                // exists maps to 404, and a genuine conflict is rethrown. The posted entity is
+                // detached first, so that the check asks the database rather than finding it.
+                DataContext.Entry(entity).State = EntityState.Detached;
                 if (!EntityExists(id))
                 {
                     return NotFound();
