@@ -30,6 +30,9 @@ namespace GalvaVio.Tests
             Assert.Equal(17.5, (double)(await Api.Read(await client.GetAsync($"api/taxcodes/{id}")))["TaxRate"]);
             Assert.Equal(2, ((JArray)await Api.Read(await client.GetAsync("api/taxcodes"))).Count);
             Assert.Equal(HttpStatusCode.NotFound, (await client.PutAsync("api/taxcodes/777", Json(new { ID = 777, TaxCode1 = "T7", TaxRate = 5.0 }))).StatusCode);
+            changed["TaxRate"] = 5.0;
+            Assert.Equal(HttpStatusCode.BadRequest, (await client.PutAsync($"api/taxcodes/{id + 1}", Json(changed))).StatusCode);
+            Assert.Equal(17.5, (double)(await Api.Read(await client.GetAsync($"api/taxcodes/{id}")))["TaxRate"]);
 
             Assert.Equal("T1", (string)(await Api.Read(await client.DeleteAsync($"api/taxcodes/{id}")))["TaxCode1"]);
             Assert.Equal(HttpStatusCode.NotFound, (await client.GetAsync($"api/taxcodes/{id}")).StatusCode);
@@ -45,6 +48,9 @@ namespace GalvaVio.Tests
             var message = await response.Content.ReadAsStringAsync();
             Assert.Contains("Please scan a barcode", message);
             Assert.Contains("Stock ID must be greater than 0", message);
+            var user = await Api.Read(await client.PutAsync("api/Users/UpdateUser", Json(new { UserName = "Ann", PIN = "1111", Enabled = true })));
+            user["UserName"] = "";
+            Assert.Equal(HttpStatusCode.BadRequest, (await client.PutAsync($"api/users/{user["ID"]}", Json(user))).StatusCode);
         }
 
         [DbFact]
@@ -55,6 +61,11 @@ namespace GalvaVio.Tests
 
             Assert.Equal(HttpStatusCode.NoContent, (await client.PutAsync($"api/bin/{bin["ID"]}", Json(bin))).StatusCode);
             Assert.Equal("A01X", (string)(await Api.Read(await client.GetAsync($"api/bin/{bin["ID"]}")))["ScanCode"]);
+
+            await Api.Read(await client.PostAsync("api/postings", Json(new { BSMTransactionID = 41, CompanyID = "1" })));
+            Assert.Equal("1", (string)(await Api.Read(await client.GetAsync("api/postings/41")))["CompanyID"]);
+            await Api.Read(await client.DeleteAsync("api/postings/41"));
+            Assert.Equal(HttpStatusCode.NotFound, (await client.GetAsync("api/postings/41")).StatusCode);
         }
     }
 }

@@ -43,7 +43,7 @@ namespace GalvaVio.Tests
         private Task<JToken> Put(string url, object body) => client.Call(HttpMethod.Put, url, body);
 
         /// <summary>
-        /// The pallet writes answer no content whatever happens.
+        /// The pallet writes answer no content when they succeed.
         /// </summary>
         private async Task Pallet(HttpMethod method, string action, object body) => Assert.Equal(HttpStatusCode.NoContent, (await client.SendJson(method, "api/pallet/" + action, body)).StatusCode);
 
@@ -119,6 +119,7 @@ namespace GalvaVio.Tests
             Assert.False((bool)await Get("api/pallet/CheckUniqueID?uniqueID=P2"));
             Assert.NotEqual(JTokenType.Null, (await Get("api/pallet/GetDeletedPalletByUniqueID?uniqueID=P2"))["DateOut"].Type);
             Assert.Equal(JTokenType.Null, (await Get("api/bins/GetWarehouseBinStockByBinID?id=8")).Type);
+            Assert.Equal(HttpStatusCode.InternalServerError, (await client.SendJson(HttpMethod.Post, "api/pallet/InsertPallet", new { UniqueID = "P0", StockID = 1, Quantity = 1, BSMWarehouseBinID = 999 })).StatusCode);
         }
 
         [DbFact]
@@ -166,6 +167,7 @@ namespace GalvaVio.Tests
             var pallets = await Get("api/bins/GetPalletHistory?dateFrom=2025-01-01&dateTo=2025-01-31&completed=true&outstanding=true");
             Assert.Equal(new[] { "P7", "P8" }, pallets.Select(x => (string)x["UniqueID"]).OrderBy(x => x));
             Assert.Equal("P8", (string)(await Get("api/bins/GetPalletHistory?dateFrom=2025-01-01&dateTo=2025-01-31&completed=true&outstanding=false")).Single()["UniqueID"]);
+            Assert.Equal(HttpStatusCode.BadRequest, (await client.SendJson(HttpMethod.Put, "api/bins/UpdateBinActivity")).StatusCode);
         }
 
         [DbFact]

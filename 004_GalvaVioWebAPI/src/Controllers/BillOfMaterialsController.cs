@@ -27,9 +27,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception e)
             {
                 NlogHelper.LoggerAccesor.Error(e, "API");
-                // The inner exception text, when present, is sent to the client in full, which
-                // usually includes its stack trace.
-                return BadRequest(e.InnerException?.ToString() ?? e.Message);
+                return BadRequest(e.Message);
             }
         }
 
@@ -46,7 +44,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception e)
             {
                 NlogHelper.LoggerAccesor.Error(e, "API");
-                return BadRequest(e.InnerException?.ToString() ?? e.Message);
+                return BadRequest(e.Message);
             }
         }
 
@@ -62,7 +60,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception e)
             {
                 NlogHelper.LoggerAccesor.Error(e, "API");
-                return BadRequest(e.InnerException?.ToString() ?? e.Message);
+                return BadRequest(e.Message);
             }
         }
     

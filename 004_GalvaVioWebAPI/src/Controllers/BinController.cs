@@ -42,9 +42,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 NlogHelper.LoggerAccesor.Error(ex, "API_Bins");
-                // The error text is built from ex.InnerException, so an exception without an inner
-                // exception throws again from inside the catch and escapes this handler.
-                return BadRequest(ex.InnerException.ToString());
+                return BadRequest(ex.Message);
             } 
         }
 
@@ -65,7 +63,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 NlogHelper.LoggerAccesor.Error(ex, "API_Bins");
-                return BadRequest(ex.InnerException.ToString());
+                return BadRequest(ex.Message);
             }
         }
 
@@ -84,8 +82,6 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 NlogHelper.LoggerAccesor.Error(ex, "UpdateBilling");
-                // Unlike the bin actions, this reports ex.Message, so it answers even when there
-                // is no inner exception.
                 return BadRequest(ex.Message);
             }
         }
@@ -106,7 +102,7 @@ namespace GalvaVio.WebAPI.Controllers
 			catch (Exception ex)
 			{
 				NlogHelper.LoggerAccesor.Error(ex, "API_Bins");
-				return BadRequest(ex.InnerException.ToString());
+				return BadRequest(ex.Message);
 			}
 		}
 
@@ -129,7 +125,7 @@ namespace GalvaVio.WebAPI.Controllers
 		    catch (Exception ex)
 		    {
 			    NlogHelper.LoggerAccesor.Error(ex, "API_Bins");
-			    return BadRequest(ex.InnerException.ToString());
+			    return BadRequest(ex.Message);
 		    }
 	    }
 
@@ -150,7 +146,7 @@ namespace GalvaVio.WebAPI.Controllers
 		    catch (Exception ex)
 		    {
 			    NlogHelper.LoggerAccesor.Error(ex, "API_Bins");
-			    return BadRequest(ex.InnerException.ToString());
+			    return BadRequest(ex.Message);
 		    }
 	    }
 
@@ -171,7 +167,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 NlogHelper.LoggerAccesor.Error(ex, "API_Bins");
-                return BadRequest(ex.InnerException.ToString());
+                return BadRequest(ex.Message);
             }
         }
 
@@ -192,7 +188,7 @@ namespace GalvaVio.WebAPI.Controllers
 			catch (Exception ex)
 			{
 				NlogHelper.LoggerAccesor.Error(ex, "API_Bins");
-				return BadRequest(ex.InnerException.ToString());
+				return BadRequest(ex.Message);
 			}
 		}
 
@@ -213,7 +209,7 @@ namespace GalvaVio.WebAPI.Controllers
 			catch (Exception ex)
             {
 				NlogHelper.LoggerAccesor.Error(ex, "API_Bins");
-				return BadRequest(ex.InnerException.ToString());
+				return BadRequest(ex.Message);
 			}
         }
 
@@ -232,7 +228,7 @@ namespace GalvaVio.WebAPI.Controllers
 			catch (Exception ex)
 			{
 				NlogHelper.LoggerAccesor.Error(ex, "API_Bins");
-				return BadRequest(ex.InnerException.ToString());
+				return BadRequest(ex.Message);
 			}
 		}
 
@@ -251,7 +247,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 NlogHelper.LoggerAccesor.Error(ex, "API_Bins");
-                return BadRequest(ex.InnerException.ToString());
+                return BadRequest(ex.Message);
             }
         }
 
@@ -270,7 +266,7 @@ namespace GalvaVio.WebAPI.Controllers
 			catch (Exception ex)
 			{
 				NlogHelper.LoggerAccesor.Error(ex, "API_Bins");
-				return BadRequest(ex.InnerException.ToString());
+				return BadRequest(ex.Message);
 			}
 		}
 
@@ -289,7 +285,7 @@ namespace GalvaVio.WebAPI.Controllers
 			catch (Exception ex)
 			{
 				NlogHelper.LoggerAccesor.Error(ex, "API_Bins");
-				return BadRequest(ex.InnerException.ToString());
+				return BadRequest(ex.Message);
 			}
 		}
 
@@ -306,7 +302,7 @@ namespace GalvaVio.WebAPI.Controllers
 			catch (Exception ex)
 			{
 				NlogHelper.LoggerAccesor.Error(ex, "API_Bins");
-				return BadRequest(ex.InnerException.ToString());
+				return BadRequest(ex.Message);
 			}
 		}
 
@@ -321,7 +317,7 @@ namespace GalvaVio.WebAPI.Controllers
 			catch (Exception ex)
 			{
 				NlogHelper.LoggerAccesor.Error(ex, "API_Bins");
-				return BadRequest(ex.InnerException.ToString());
+				return BadRequest(ex.Message);
 			}
 		}
 
@@ -337,7 +333,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 NlogHelper.LoggerAccesor.Error(ex, "API_Bins");
-                return BadRequest(ex.InnerException.ToString());
+                return BadRequest(ex.Message);
             }
         }
 
@@ -352,7 +348,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 NlogHelper.LoggerAccesor.Error(ex, "API_Bins");
-                return BadRequest(ex.InnerException.ToString());
+                return BadRequest(ex.Message);
             }
         }
 
@@ -367,7 +363,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 NlogHelper.LoggerAccesor.Error(ex, "API_Bins");
-                return BadRequest(ex.InnerException.ToString());
+                return BadRequest(ex.Message);
             }
         }
 
@@ -387,7 +383,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 NlogHelper.LoggerAccesor.Error(ex, "API_Bins");
-                return BadRequest(ex.InnerException.ToString());
+                return BadRequest(ex.Message);
             }
         }
 
@@ -405,7 +401,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 NlogHelper.LoggerAccesor.Error(ex, "API_Bins");
-                return BadRequest(ex.InnerException.ToString());
+                return BadRequest(ex.Message);
             }
         }
 
@@ -425,7 +421,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 NlogHelper.LoggerAccesor.Error(ex, "API_Bins");
-                return BadRequest(ex.InnerException.ToString());
+                return BadRequest(ex.Message);
             }
         }
         
@@ -445,7 +441,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 NlogHelper.LoggerAccesor.Error(ex, "API_Bins");
-                return BadRequest(ex.InnerException.ToString());
+                return BadRequest(ex.Message);
             }
         }
 
@@ -465,7 +461,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 NlogHelper.LoggerAccesor.Error(ex, "API_Bins");
-                return BadRequest(ex.InnerException.ToString());
+                return BadRequest(ex.Message);
             }
         }
 
@@ -483,7 +479,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 NlogHelper.LoggerAccesor.Error(ex, "API_Bins");
-                return BadRequest(ex.InnerException.ToString());
+                return BadRequest(ex.Message);
             }
         }
 
@@ -501,7 +497,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 NlogHelper.LoggerAccesor.Error(ex, "API_Bins");
-                return BadRequest(ex.InnerException.ToString());
+                return BadRequest(ex.Message);
             }
         }
 
@@ -521,7 +517,7 @@ namespace GalvaVio.WebAPI.Controllers
 		    catch (Exception ex)
 		    {
 			    NlogHelper.LoggerAccesor.Error(ex, "API_Bins");
-			    return BadRequest(ex.InnerException.ToString());
+			    return BadRequest(ex.Message);
 		    }
 	    }
 
@@ -539,7 +535,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 NlogHelper.LoggerAccesor.Error(ex, "API_Bins");
-                return BadRequest(ex.InnerException.ToString());
+                return BadRequest(ex.Message);
             }
         }
         
@@ -557,7 +553,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 NlogHelper.LoggerAccesor.Error(ex, "API_Bins");
-                return BadRequest(ex.InnerException.ToString());
+                return BadRequest(ex.Message);
             }
         }
 
@@ -575,7 +571,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 NlogHelper.LoggerAccesor.Error(ex, "API_Bins");
-                return BadRequest(ex.InnerException.ToString());
+                return BadRequest(ex.Message);
             }
         }
 

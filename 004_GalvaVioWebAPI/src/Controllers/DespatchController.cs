@@ -229,9 +229,7 @@ namespace GalvaVio.WebAPI.Controllers
         [Route("api/despatch/SetEmailed")]
         public async Task<IHttpActionResult> SetEmailed(BSMDespatchedSOPOrder entity)
         {
-            // Any failure is logged and returned as 400 Bad Request; the inner exception's full
-            // text is returned when present, so a database error from saving is reported rather
-            // than the generic wrapper message.
+            // Any failure is logged and returned as 400 Bad Request with its message.
             try
             {
                 using (var bll = new BSMDespatchedSOPOrderBLL())
@@ -253,7 +251,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 NlogHelper.LoggerAccesor.Error(ex, "API_Despatch", null);
-                return BadRequest(ex.InnerException != null ? ex.InnerException.ToString() : ex.Message);
+                return BadRequest(ex.Message);
             }
         }
 
@@ -302,7 +300,7 @@ namespace GalvaVio.WebAPI.Controllers
         [Route("api/despatch/SetPrinted")]
         public async Task<IHttpActionResult> SetPrinted(BSMDespatchedSOPOrder entity)
         {
-            // As in SetEmailed, the inner exception text is preferred in the 400 response.
+            // As in SetEmailed, a failure is returned as 400 with its message.
             try
             {
                 using (var bll = new BSMDespatchedSOPOrderBLL())
@@ -322,7 +320,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 NlogHelper.LoggerAccesor.Error(ex, "API_Despatch", null);
-                return BadRequest(ex.InnerException != null ? ex.InnerException.ToString() : ex.Message);
+                return BadRequest(ex.Message);
             }
         }
 
@@ -347,7 +345,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 NlogHelper.LoggerAccesor.Error(ex, "API_Despatch", null);
-                return BadRequest(ex.InnerException != null ? ex.InnerException.ToString() : ex.Message);
+                return BadRequest(ex.Message);
             }
 
         }

@@ -59,6 +59,11 @@ namespace GalvaVio.WebAPI.Controllers
             // Marking the entity Modified writes every column on save, so any property the client
             // omits is stored as its default value.
             DataContext.Entry(entity).State = EntityState.Modified;
+            // The row the body names must be the one the route names.
+            if (Convert.ToInt64(((IObjectContextAdapter)DataContext).ObjectContext.ObjectStateManager.GetObjectStateEntry(entity).EntityKey.EntityKeyValues[0].Value) != id)
+            {
+                return BadRequest();
+            }
             try
             {
                 await DataContext.SaveChangesAsync();

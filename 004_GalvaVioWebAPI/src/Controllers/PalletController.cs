@@ -9,7 +9,7 @@ namespace GalvaVio.WebAPI.Controllers
 
     /// <summary>
     /// Pallet actions log under the pallet filter. The three write actions return no result, so
-    /// failures there are logged but never reported to the caller.
+    /// failures there are logged and rethrown, and the caller gets an error status.
     /// </summary>
     [Authentication]
     public class PalletController : ApiController
@@ -132,6 +132,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 NlogHelper.LoggerAccesor.Error(ex, Enumerations.NLogFilter.API_Pallet.ToString());
+                throw;
             }
         }
 
@@ -146,6 +147,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 NlogHelper.LoggerAccesor.Error(ex, Enumerations.NLogFilter.API_Pallet.ToString());
+                throw;
             }
         }
 
@@ -160,6 +162,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 NlogHelper.LoggerAccesor.Error(ex, Enumerations.NLogFilter.API_Pallet.ToString());
+                throw;
             }
         }
 

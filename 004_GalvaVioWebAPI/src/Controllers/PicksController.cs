@@ -156,9 +156,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 NlogHelper.LoggerAccesor.Error(ex, "API_Pick");
-                // Unlike the other actions, this one returns the full inner exception text, stack
-                // trace included, when there is one, and the plain message otherwise.
-                return BadRequest(ex.InnerException != null ? ex.InnerException.ToString() : ex.Message);
+                return BadRequest(ex.Message);
             }
         }
 

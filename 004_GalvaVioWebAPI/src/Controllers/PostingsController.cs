@@ -8,9 +8,9 @@ using System.Web.Http;
 namespace GalvaVio.WebAPI.Controllers
 {
     [Authentication]
-    public class PostingsController : DraradorBaseApiController<TransactionsController>
+    public class PostingsController : DraradorBaseApiController<BSMPostedID>
     {
-        protected override void ValidateEntity(TransactionsController entity)
+        protected override void ValidateEntity(BSMPostedID entity)
         {
             ;
         }

@@ -148,7 +148,7 @@ namespace GalvaVio.WebAPI.Controllers
 
         [HttpPut]
         [Route("api/project/PostShiftList")]
-        public async Task<IHttpActionResult> PostShiftList(List<BSMShiftVw> shifts, User user)
+        public async Task<IHttpActionResult> PostShiftList(List<BSMShiftVw> shifts, [FromUri] User user)
         {
             try
             {

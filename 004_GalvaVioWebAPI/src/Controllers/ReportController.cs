@@ -35,9 +35,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 LoggerAccesor.Error(ex, "API_Report");
-                // Read actions send the inner exception's full ToString text back to the client
-                // when there is one, and fall back to the outer message otherwise.
-                return BadRequest(ex.InnerException?.ToString() ?? ex.Message);
+                return BadRequest(ex.Message);
             }
         }
 
@@ -54,7 +52,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 LoggerAccesor.Error(ex, "API_Report");
-                return BadRequest(ex.InnerException?.ToString() ?? ex.Message);
+                return BadRequest(ex.Message);
             }
         }
 
@@ -70,7 +68,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 LoggerAccesor.Error(ex, "API_Report");
-                return BadRequest(ex.InnerException?.ToString() ?? ex.Message);
+                return BadRequest(ex.Message);
             }
         }
 
@@ -88,7 +86,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 LoggerAccesor.Error(ex, "API_Report");
-                return BadRequest(ex.InnerException?.ToString() ?? ex.Message);
+                return BadRequest(ex.Message);
             }
         }
 
@@ -98,17 +96,15 @@ namespace GalvaVio.WebAPI.Controllers
         {
             try
             {
-                // When no report matches both the name and the group, data is null and the next
-                // line throws NullReferenceException. The client then gets 400 with that message,
-                // not 200 with null.
+                // When no report matches both the name and the group, the client gets 200 with null.
                 BSMReport data = await new BSMReportBLL().GetAll().FirstOrDefaultAsync(x => x.ReportName == reportName && x.LayoutGroupID == layoutGroupID);
                 // Only the ReportLayout of the report is returned, not the whole BSMReport.
-                return Ok(data.ReportLayout);
+                return Ok(data?.ReportLayout);
             }
             catch (Exception ex)
             {
                 LoggerAccesor.Error(ex, "API_Report");
-                return BadRequest(ex.InnerException?.ToString() ?? ex.Message);
+                return BadRequest(ex.Message);
             }
         }
         #endregion
@@ -130,7 +126,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 LoggerAccesor.Error(ex, "API_Report");
-                return BadRequest(ex.InnerException?.ToString() ?? ex.Message);
+                return BadRequest(ex.Message);
             }
         }
 
@@ -148,7 +144,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 LoggerAccesor.Error(ex, "API_Report");
-                return BadRequest(ex.InnerException?.ToString() ?? ex.Message);
+                return BadRequest(ex.Message);
             }
         }
 
@@ -164,7 +160,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 LoggerAccesor.Error(ex, "API_Report");
-                return BadRequest(ex.InnerException?.ToString() ?? ex.Message);
+                return BadRequest(ex.Message);
             }
         }
 
@@ -180,7 +176,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 LoggerAccesor.Error(ex, "API_Report");
-                return BadRequest(ex.InnerException?.ToString() ?? ex.Message);
+                return BadRequest(ex.Message);
             }
         }
 
@@ -196,7 +192,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 LoggerAccesor.Error(ex, "API_Report");
-                return BadRequest(ex.InnerException?.ToString() ?? ex.Message);
+                return BadRequest(ex.Message);
             }
         }
 
@@ -212,7 +208,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 LoggerAccesor.Error(ex, "API_Report");
-                return BadRequest(ex.InnerException?.ToString() ?? ex.Message);
+                return BadRequest(ex.Message);
             }
         }
 
@@ -231,8 +227,8 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 LoggerAccesor.Error(ex, "API_Report");
-                // Write actions return only ex.Message, so details from the inner exception are
-                // logged but not sent to the client.
+                // As the read actions, write actions return only ex.Message, so details from the
+                // inner exception are logged but not sent to the client.
                 return BadRequest(ex.Message);
             }
 

@@ -59,8 +59,11 @@ namespace GalvaVio.WebAPI.Controllers
             {
                 // This route takes no parameters, so the whole pending set is returned in one
                 // response.
-                var result = await new BSMTraceableTransactionBLL().GetPostPendingTraceableItemsWithStockOutTransactionsAsync();
-                return Ok(result);
+                using (var bll = new BSMTraceableTransactionBLL())
+                {
+                    var result = await bll.GetPostPendingTraceableItemsWithStockOutTransactionsAsync();
+                    return Ok(result);
+                }
             }
             catch (Exception ex)
             {
@@ -568,10 +571,8 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 NlogHelper.LoggerAccesor.Error(ex, "API");
-                // Unlike the actions above, these log under "API" and reply with the full inner
-                // exception text when there is one, which carries its stack trace; with no inner
-                // exception only the message is sent.
-                return BadRequest(ex.InnerException?.ToString() ?? ex.Message);
+                // Unlike the actions above, these log under "API".
+                return BadRequest(ex.Message);
             }
         }
 
@@ -590,7 +591,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 NlogHelper.LoggerAccesor.Error(ex, "API");
-                return BadRequest(ex.InnerException?.ToString() ?? ex.Message);
+                return BadRequest(ex.Message);
             }
         }
 
@@ -609,7 +610,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 NlogHelper.LoggerAccesor.Error(ex, "API");
-                return BadRequest(ex.InnerException?.ToString() ?? ex.Message);
+                return BadRequest(ex.Message);
             }
         }
 
@@ -628,7 +629,7 @@ namespace GalvaVio.WebAPI.Controllers
             catch (Exception ex)
             {
                 NlogHelper.LoggerAccesor.Error(ex, "API");
-                return BadRequest(ex.InnerException?.ToString() ?? ex.Message);
+                return BadRequest(ex.Message);
             }
         }
 

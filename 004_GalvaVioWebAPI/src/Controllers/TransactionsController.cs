@@ -994,8 +994,7 @@ namespace GalvaVio.WebAPI.Controllers
         {
             try
             {
-                // GetBatchActivityPagedAsync is not awaited here. What comes back is the query
-                // object itself, and that object is what gets returned to the caller below.
+                // GetBatchActivityPagedAsync returns the query itself, which is paged below.
                 var transactions =  new TransactionBLL().GetBatchActivityPagedAsync(batchRef);
 
                 // The page size is fixed at 50. No page number is set, so only the defaults of
@@ -1005,13 +1004,10 @@ namespace GalvaVio.WebAPI.Controllers
                     PageSize = 50
                 };
 
-                // The result of ToPagedListAsync is discarded. The response body is the unpaged
-                // transactions object, so this call only matters for whatever it does to its
-                // arguments.
-                await transactions.ToPagedListAsync(resultParameters);
+                var page = await transactions.ToPagedListAsync(resultParameters);
 
 
-                return Ok(transactions);
+                return Ok(page);
             }
             catch (System.Data.Entity.Core.ObjectNotFoundException)
             {

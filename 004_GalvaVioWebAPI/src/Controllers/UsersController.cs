@@ -125,6 +125,7 @@ namespace GalvaVio.WebAPI.Controllers
 			catch (Exception exception)
 			{
 				NlogHelper.LoggerAccesor.Error(exception, "API-Users");
+				throw;
 			}
 		}
 	}

@@ -82,7 +82,7 @@ namespace GalvaVio.Core.BLL
             }
             catch (Exception ex)
             {
-
+                throw;
             }
         }
 
