@@ -169,6 +169,7 @@ namespace GalvaVio.Tests
         [DbFact]
         public async Task J14AllocationsAndOrdersOfAnItemComeFromSalesPurchaseAndManualSources()
         {
+            Row("SOPItem", "ID, OrderNumber, StockCode, QtyOrder, QtyAllocated, QtyDelivered", 2, 3, "NUT", 6, 1, 2);
             var allocations = await Get("api/salesorders/GetAllocationLinesByItemId?itemId=1");
             var onOrder = await Get("api/purchaseorders/GetOutstandingOrdersByStockCode/?stockCode=BOLT");
 
@@ -176,6 +177,7 @@ namespace GalvaVio.Tests
             Assert.Equal("CC1", (string)allocations.Single(x => (string)x["Type"] == "Stock Allocation")["CostCode"]);
             Assert.Equal(5.0, (double)onOrder.Single()["OutstandingQty"]);
             Assert.Equal(3, (int)(await Get("api/salesorders/GetAllLinesByStockCode?stockCode=BOLT")).Single()["OrderNumber"]);
+            Assert.Equal(3.0, (double)(await Get("api/salesorders/GetBackOrderLinesByItemId?itemId=2")).Single()["QtyAllocated"]);
         }
 
         [DbFact]

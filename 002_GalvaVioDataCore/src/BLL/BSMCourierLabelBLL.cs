@@ -223,8 +223,7 @@ namespace Galvavio.Data.Core.BLL
             if (so != null)
             {
                 // The delivery address is used only when both the delivery name and its first line
-                // are filled in; otherwise the invoice address lines are used, but the name still
-                // comes from DeliveryName.
+                // are filled in; otherwise the order's own name and invoice address lines are used.
                 if (!string.IsNullOrEmpty(so.DeliveryName) && !string.IsNullOrEmpty(so.DeliveryAddress1))
                 {
                     addr.SOPOrderID = so.ID;
@@ -238,7 +237,7 @@ namespace Galvavio.Data.Core.BLL
                 else
                 {
                     addr.SOPOrderID = so.ID;
-                    addr.Name = so.DeliveryName;
+                    addr.Name = so.Name;
                     addr.Address1 = so.Address1;
                     addr.Address2 = so.Address2;
                     addr.Address3 = so.Address3;
@@ -246,9 +245,9 @@ namespace Galvavio.Data.Core.BLL
                     addr.Address5 = so.Address5;
                 }
 
-                // The customer is looked up by AccountRef and used without a null check, so an
-                // order whose account has no Customer row throws here, as does a null CountryCode.
-                addr.CountryCode = cust.CountryCode.Trim();
+                // An order whose account has no Customer row, or a null CountryCode, leaves the
+                // country code null.
+                addr.CountryCode = cust?.CountryCode?.Trim();
                 if (addr.CountryCode == "GB")
                 {
                     // A postcode starting "BT" marks a Northern Ireland delivery inside a GB
@@ -279,7 +278,7 @@ namespace Galvavio.Data.Core.BLL
                 addr.ContactName = so.ContactName;
                 addr.ContactNumber = so.CustomerTelephone;
                 addr.CustomerOrderNumber = so.CustomerOrderNumber;
-                addr.ContactEmail = cust.EMail;
+                addr.ContactEmail = cust?.EMail;
             }
 
             // addr is already complete, so this only wraps the result in a finished task.

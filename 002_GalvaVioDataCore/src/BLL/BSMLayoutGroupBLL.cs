@@ -48,9 +48,8 @@ namespace Galvavio.Data.Core.BLL
             {
                 var defaultEntity = await GetDefaultLayoutGroup();
 
-                // Expects a default group to exist already; if none does, defaultEntity is null
-                // and this dereference throws.
-                if (defaultEntity.ID != entityToSave.ID)
+                // With no default group yet there is nothing to clear.
+                if (defaultEntity != null && defaultEntity.ID != entityToSave.ID)
                 {
                     defaultEntity.IsDefaultLayout = false;
                     Update(defaultEntity);

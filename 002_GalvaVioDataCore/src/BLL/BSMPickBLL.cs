@@ -145,15 +145,15 @@ namespace Galvavio.Data.Core.BLL
                     {
                         if (stockItem.LotTracked)
                         {
-                            // Takes the first open pick with this stock code on the order, so
-                            // several lines of the same stock share one pick's traceables.
-                            var pick = picks.FirstOrDefault(x => x.StockCode.Equals(stockItem.StockCode, StringComparison.InvariantCultureIgnoreCase));
+                            // Takes the line's own pick, so several lines of the same stock each
+                            // count their own traceables.
+                            var pick = picks.FirstOrDefault(x => x.ID == pickedItem.ID);
                             var traceableItems = await pickTraceableBll.GetTransacionsListByPickID(pick.ID);
                             pickedItem.QuantiyToDespatch = Convert.ToDouble(traceableItems.Sum(x => x.Quantity));
                         }
                         else if (stockItem.SerialTracked)
                         {
-                            var pick = picks.FirstOrDefault(x => x.StockCode.Equals(stockItem.StockCode, StringComparison.InvariantCultureIgnoreCase));
+                            var pick = picks.FirstOrDefault(x => x.ID == pickedItem.ID);
                             var traceableItems = await pickTraceableBll.GetTransacionsListByPickID(pick.ID);
                             pickedItem.QuantiyToDespatch = traceableItems.Count();
                         }
@@ -308,14 +308,12 @@ namespace Galvavio.Data.Core.BLL
             {
                 var items = await this.GetNotDespatchedByOrderNumber(order.OrderNumber);
 
-                // The async lambda becomes async void, so List.ForEach does not wait for it; the
-                // deletes can run after bll is disposed and after true is returned.
-                items.ForEach(async pick =>
+                // Each pick's deletes finish before the next pick, and before bll is disposed.
+                foreach (var pick in items)
                     {
                         await bll.DeleteByPickIdAsync(pick.ID);
                         this.Delete(pick);
                     }
-                );
             }
             finally
             {

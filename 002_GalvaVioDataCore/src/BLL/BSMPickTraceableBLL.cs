@@ -92,8 +92,8 @@ namespace Galvavio.Data.Core.BLL
         }
 
         /// <summary>
-        /// Loads the stored row by ID and passes that to the base update, so values set on the
-        /// incoming entity are not copied over.
+        /// Loads the stored row by ID, copies the incoming entity's values onto it and passes it
+        /// to the base update.
         /// </summary>
         public override BSMPickTraceable Update(BSMPickTraceable entity)
         {
@@ -102,6 +102,7 @@ namespace Galvavio.Data.Core.BLL
             {
                 throw new Exception("BSM Pick Transaction ID does not exist");
             }
+            EntityDataContext.Entry(getByID).CurrentValues.SetValues(entity);
             return base.Update(getByID);
         }
 

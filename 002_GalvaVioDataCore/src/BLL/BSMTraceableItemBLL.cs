@@ -248,13 +248,13 @@ namespace Galvavio.Data.Core.BLL
                 using (var transactionBll = new BSMTransactionBLL())
                 {
                     // The transactions for this batch supply the IDs that are compared against
-                    // traceable transaction IDs below.
+                    // the traceable transactions' transaction IDs below.
                     var transactions = await transactionBll.GetByBatchReference(batchReference);
                     var transactionIds = new List<long>();
                     transactions.ForEach(x => { transactionIds.Add(x.ID); });
 
                     // Get unprocessed transactions in Traceable Transaction table for all serial items
-                    var traceableTransactions = bll.GetAll().Where(x => transactionIds.Contains(x.ID)).ToList();
+                    var traceableTransactions = bll.GetAll().Where(x => transactionIds.Contains(x.BSMTransactionID)).ToList();
 
                     // Traceable transactions with no item ID are skipped.
                     var traceableTransactionIds = new List<long>();
@@ -288,7 +288,7 @@ namespace Galvavio.Data.Core.BLL
                     transactions.ForEach(x => { transactionIds.Add(x.ID); });
 
                     // Get unprocessed transactions in Traceable Transaction table for all lotnumber items
-                    var traceableTransactions = await bll.GetAll().Where(x => transactionIds.Contains(x.ID)).ToListAsync();
+                    var traceableTransactions = await bll.GetAll().Where(x => transactionIds.Contains(x.BSMTransactionID)).ToListAsync();
                     // This list is loaded so its quantities can be reduced per traceable
                     // transaction.
                     var lotNumbersInStock = await GetAll().Where(x => x.StockID == stockId && x.Deleted == false).ToListAsync();
@@ -305,7 +305,7 @@ namespace Galvavio.Data.Core.BLL
                             }
                         }
                     }
-                    return await GetAll().Where(x => x.StockID == stockId && x.Deleted == false).ToListAsync();
+                    return lotNumbersInStock;
                 }
             }
         }

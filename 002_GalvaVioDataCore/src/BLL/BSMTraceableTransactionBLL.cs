@@ -96,10 +96,11 @@ namespace Galvavio.Data.Core.BLL
 
         public override BSMTraceableTransaction Update(BSMTraceableTransaction entity)
         {
-            // Saves the stored row as loaded; values on the argument are not copied onto it.
+            // Copies the argument's values onto the stored row, then saves it.
             var dbEntity = GetByID(entity.ID);
             if (dbEntity != null)
             {
+                EntityDataContext.Entry(dbEntity).CurrentValues.SetValues(entity);
                 return base.Update(dbEntity);
             }
 

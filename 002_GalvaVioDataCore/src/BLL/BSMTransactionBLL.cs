@@ -458,11 +458,12 @@ namespace Galvavio.Data.Core.BLL
                         traceableTransaction.LotNumber = item.TraceableNumber;
                     }
 
-                    // An item that already carries a traceable transaction ID only has that ID set
-                    // on a new object. Only items without an ID are inserted.
+                    // An item that already carries a traceable transaction ID updates that row.
+                    // Only items without an ID are inserted.
                     if (item.TraceableTransactionID != null)
                     {
                         traceableTransaction.ID = item.TraceableTransactionID.Value;
+                        blltraceableTransaction.Update(traceableTransaction);
                     }
                     else
                     {

@@ -42,9 +42,7 @@ namespace Galvavio.Data.Core.BLL
                 return null;
             }
 
-            // FirstAsync throws when no stock matches, so the null check below never returns null
-            // for a missing item.
-            var stockItem = await _dataContext.Stock.Where(x => x.ID == stockID).FirstAsync();
+            var stockItem = await _dataContext.Stock.Where(x => x.ID == stockID).FirstOrDefaultAsync();
 
             if (stockItem == null)
             {
@@ -69,7 +67,7 @@ namespace Galvavio.Data.Core.BLL
                 return null;
             }
 
-            var stockItem = await _dataContext.Stock.Where(x => x.StockCode == stockCode).FirstAsync();
+            var stockItem = await _dataContext.Stock.Where(x => x.StockCode == stockCode).FirstOrDefaultAsync();
 
             if (stockItem == null)
             {
@@ -139,9 +137,8 @@ namespace Galvavio.Data.Core.BLL
             }
             unitDiscountedPrice = unitSellingPrice;
 
-            // A null DiscountRate compares as not equal to 0, so .Value would throw. The rate is a
-            // percentage, such as 10 for 10%.
-            if (customer.DiscountRate != 0)
+            // A null DiscountRate counts as 0. The rate is a percentage, such as 10 for 10%.
+            if ((customer.DiscountRate ?? 0) != 0)
             {
                 unitDiscountPercentage = customer.DiscountRate.Value;
                 discountMethod = DiscountMethod.Account;

@@ -270,7 +270,7 @@ namespace Galvavio.Data.Core.BLL
                     OrderDate = sol.OrderDate,
                     CostCode = string.Empty,
                     OrderNumber = sol.OrderNumber,
-                    QtyAllocated = (sol.QtyOrder - sol.QtyAllocated)
+                    QtyAllocated = (sol.QtyOrder - sol.QtyDelivered - sol.QtyAllocated)
                 }).ToListAsync());
             }
 

@@ -184,16 +184,16 @@ namespace Galvavio.Data.Core.BLL
             try
             {
                 // Sums confirmed, undeleted, error-free lines of this batch, order, stock code and
-                // item number. The join is on BatchReference alone, so a line counts only while
-                // its batch has a despatch row that is undeleted, error-free and not yet
-                // despatched. Any exception returns null.
+                // item number. A line counts only while its batch has a despatch row for the
+                // order that is undeleted, error-free and not yet despatched. Any exception
+                // returns null.
                 var count = await (from tr in _dataContext.BSMTransaction
                                    where tr.BatchReference == batchReference
                                    && tr.StockCode == stockCode
                                    && tr.ItemNumber == itemNumber
                                    && tr.SalesOrderNumber == orderNumber && tr.Deleted == false && tr.HasError == false && tr.Confirmed == true
 
-                                   join des in _dataContext.BSMDespatchedSOPOrder.Where(x => x.Deleted == false && x.Despatched == false && x.HasError == false)
+                                   join des in _dataContext.BSMDespatchedSOPOrder.Where(x => x.OrderNumber == orderNumber && x.Deleted == false && x.Despatched == false && x.HasError == false)
                                    on tr.BatchReference equals des.BatchReference
                                    select tr.Quantity).SumAsync();
 

@@ -158,7 +158,7 @@ namespace Galvavio.Data.Core.DAL
 
 
         /// <summary>
-        /// Records the entity's state as OldValue. This method does not remove the entity itself.
+        /// Records the entity's state as OldValue, then removes the entity.
         /// </summary>
         public void Delete(T entity)
         {
@@ -178,6 +178,8 @@ namespace Galvavio.Data.Core.DAL
 
                 AuditLogBLL.Insert(auditLog);
             }
+
+            Remove(entity);
         }
 
 

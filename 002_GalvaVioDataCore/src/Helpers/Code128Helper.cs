@@ -33,10 +33,8 @@ namespace Galvavio.Data.Core.Helpers
             {
                 List<GS1Data> items = new List<GS1Data>();
 
-                throwException = false;
-
                 // Text not beginning with (01) gives null. Parse errors also give null through the
-                // catch.
+                // catch, unless the caller asks for the exception.
                 if (!data.StartsWith(StartCode))
                     return null;                
                 
@@ -44,7 +42,7 @@ namespace Galvavio.Data.Core.Helpers
                 {
                     data = data.Substring(StartCode.Length);
                     // itemnumber
-                    string itemno = data.Substring(0, data.IndexOf("(")-1);
+                    string itemno = data.Substring(0, data.IndexOf("(") - (hasCheckSum ? 1 : 0));
                     data = data.Substring(data.IndexOf("("));
                     // Skips four characters, the length of "(17)", whatever identifier actually
                     // follows.
@@ -52,9 +50,13 @@ namespace Galvavio.Data.Core.Helpers
                     // The expiry is taken as the next six characters, unchecked.
                     string explot = data.Substring(0, 6);
                     data = data.Substring(6);
-                    // The rest, minus its last character, becomes the lot. The next identifier
-                    // text stays in it, so (10)ABC1 yields (10)ABC.
-                    string lot = data.Substring(0, data.Length - 1);
+                    if (data.StartsWith(Lot))
+                    {
+                        data = data.Substring(Lot.Length);
+                    }
+                    // The rest becomes the lot, less its last character when the data has check
+                    // sums, so (10)ABC1 yields ABC1, or ABC with check sums.
+                    string lot = data.Substring(0, data.Length - (hasCheckSum ? 1 : 0));
                     
 
                     GS1Data itemnoGS1 = new GS1Data
@@ -90,6 +92,10 @@ namespace Galvavio.Data.Core.Helpers
             }
             catch
             {
+                if (throwException)
+                {
+                    throw;
+                }
                 return null;
             }
         }
