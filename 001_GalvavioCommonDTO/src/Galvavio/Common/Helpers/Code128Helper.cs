@@ -11,6 +11,7 @@ namespace Galvavio.Common.Helpers
         #region Constants
         private static string StartCode = "(01)";
         private static string EXPLot = "(17)";
+        private static string Lot = "(10)";
         #endregion
 
         public enum DataType
@@ -25,8 +26,6 @@ namespace Galvavio.Common.Helpers
             try
             {
                 List < GS1Data > returnList = new List<GS1Data>();
-                // The flag is overwritten, so callers never get an exception from this method.
-                throwException = false;
                 if (!data.StartsWith(StartCode))
                 {
                     return null;
@@ -34,19 +33,22 @@ namespace Galvavio.Common.Helpers
                 if (data.StartsWith(StartCode))
                 {
                     data = data.Substring(StartCode.Length);
-                    // Item number ends one character before the first "(", so a character between
-                    // it and "(17)" is dropped; no "(" makes the length negative and the call
-                    // throws.
-                    String one = data.Substring(0, data.IndexOf("(") - 1);
+                    // Item number ends at the first "(", less its check character when the data has
+                    // check sums; no "(" makes the length negative and the call throws.
+                    String one = data.Substring(0, data.IndexOf("(") - (hasCheckSum ? 1 : 0));
                     data = data.Substring(data.IndexOf("("));
                     // Skips the four characters of "(17)" without checking that they match.
                     data = data.Substring(EXPLot.Length);
-                    // Expiry is the next six characters, e.g. "(01)12345X(17)250131LOT9Z" gives
-                    // item "12345", expiry "250131", lot "LOT9".
+                    // Expiry is the next six characters, e.g. "(01)12345X(17)250131(10)LOT9Z" with
+                    // check sums gives item "12345", expiry "250131", lot "LOT9".
                     String two = data.Substring(0, 6);
                     data = data.Substring(6);
-                    // Lot is the remainder minus its last character; an empty remainder throws.
-                    String three = data.Substring(0, data.Length - 1);
+                    if (data.StartsWith(Lot))
+                    {
+                        data = data.Substring(Lot.Length);
+                    }
+                    // Lot is the remainder, less its check character when the data has check sums.
+                    String three = data.Substring(0, data.Length - (hasCheckSum ? 1 : 0));
 
                     GS1Data firstItem = new GS1Data();
                     firstItem.Code = "01";
@@ -73,6 +75,10 @@ namespace Galvavio.Common.Helpers
             }
             catch
             {
+                if (throwException)
+                {
+                    throw;
+                }
                 return null;
             }
 
