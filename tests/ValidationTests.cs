@@ -1,5 +1,6 @@
 using CoreBase.Data.EF;
 using CoreBase.Validation;
+using System.Collections.Generic;
 using System.Data.Entity;
 using Xunit;
 
@@ -43,6 +44,13 @@ namespace GalvaVio.Tests
         {
             var ex = Assert.Throws<ValidationException>(() => new ItemModel().Insert(new Item { Name = name, PIN = pin, Multiplier = multiplier }));
             Assert.Equal(message, ex.Message);
+        }
+
+        [Fact]
+        public void InsertListThrowsForABrokenRuleBeforeTouchingTheDatabase()
+        {
+            var items = new List<Item> { new Item { Name = "Box", PIN = "1234", Multiplier = 1 }, new Item { Name = " ", PIN = "1234", Multiplier = 1 } };
+            Assert.Equal("Value is required", Assert.Throws<ValidationException>(() => new ItemModel().InsertList(items)).Message);
         }
     }
 }

@@ -113,7 +113,9 @@ namespace CoreBase.Data.EF
         [DataObjectMethod(DataObjectMethodType.Insert)]
         public virtual void InsertList(List<T> entities)
         {
-            // All entities are added and then saved together in one call.
+            // Each entity passes the insert rules, then all are added and saved together in one
+            // call.
+            entities.ForEach(this.ValidateInsert);
             this.EntityDataContext.Set<T>().AddRange(entities);
             this.SaveChanges();
         }
