@@ -26,13 +26,13 @@ namespace Galvavio.Data.Core.BLL
         }
 
         /// <summary>
-        /// Finds the device by DeviceID ignoring case, then records the login time and the current
-        /// user.
+        /// Finds the live device by DeviceID ignoring case, then records the login time and the
+        /// current user.
         /// </summary>
         public async Task<BSMMobileDevice> UpdateAsync(BSMMobileDevice device)
         {
             var existingDevice = await _dataContext.BSMMobileDevice.SingleOrDefaultAsync(d =>
-                d.DeviceID.Equals(device.DeviceID, StringComparison.InvariantCultureIgnoreCase));
+                d.DeviceID.Equals(device.DeviceID, StringComparison.InvariantCultureIgnoreCase) && !d.Deleted);
 
             // Only existing devices can be updated; new devices go through InsertAsync.
             if (existingDevice == null) throw new System.Data.Entity.Core.ObjectNotFoundException("Couldn't find device ID:" + device.DeviceID + " in the database.");

@@ -224,10 +224,9 @@ namespace Galvavio.Data.Core.BLL
             }
         }
         /// <summary>
-        /// Because this is async void, callers cannot await it or catch its exceptions, and the
-        /// removals may still be running when it returns.
+        /// Callers await the returned task, so the removals have finished when it completes.
         /// </summary>
-        public async void DeleteByPickIdAndSopItemId(long pickId, long sopItemId)
+        public async Task DeleteByPickIdAndSopItemId(long pickId, long sopItemId)
         {
             var pickTraceables = await GetListAllByPickID(pickId);
             foreach (var pickTraceable in pickTraceables.Where(x => x.SOPItemID == sopItemId).ToList())

@@ -135,9 +135,9 @@ namespace Galvavio.Data.Core.BLL
             }
             catch (Exception ex)
             {
-                // Failures are logged and swallowed, so the caller gets whatever state is still
-                // stored rather than an exception.
+                // Failures are logged and passed on to the caller.
                 NlogHelper.LoggerAccesor.Error(ex, "SaveTraceableItemSetting");
+                throw;
             }
 
             // Re-read after the write, so the result is null after a delete and otherwise the

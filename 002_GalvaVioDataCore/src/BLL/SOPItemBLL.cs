@@ -212,7 +212,7 @@ namespace Galvavio.Data.Core.BLL
                 using (var pickBll = new BSMPickBLL())
                 {
 
-                    var allStockItemsOrDrinks = bll.GetVwListAll();
+                    var allStockItemsOrDrinks = bll.GetVwListAll().Result;
                     var pickedList = pickBll.GetVwNotDespatchedListByOrderNumber(orderNumber);
 
                     var items = GetAll(x => x.OrderNumber == orderNumber).ToList();

@@ -319,11 +319,12 @@ namespace Galvavio.Data.Core.BLL
         }
 
         /// <summary>
-        /// The customer id plays no part in the query, so this returns every stock row.
+        /// The live stock rows on the customer's regular stock.
         /// </summary>
         public List<Stock> GetRegularListAllByCustomerID(long customerID)
         {
-            return GetAll().ToList();
+            var regular = EntityDataContext.Set<BSMRegularStockVw>().Where(x => x.CustomerID == customerID).Select(x => x.StockID);
+            return GetAll(x => !x.Deleted && regular.Contains(x.ID)).ToList();
         }
 
         public Stock GetById(long id)
@@ -558,15 +559,14 @@ namespace Galvavio.Data.Core.BLL
         }
 
         /// <summary>
-        /// This filters on SupplierRef, the same as the supplier lookup above, so a customer
-        /// account reference is matched against supplier references.
+        /// The items on the regular stock of the customer with this account reference.
         /// </summary>
         public async Task<List<BSMStockVw>> GetStockItemsByCustomer(string accountRef)
         {
             var items = new List<BSMStockVw>();
             try
             {
-                items = await _dataContext.BSMStockVw.Where(x => x.SupplierRef == accountRef).ToListAsync();
+                items = await _dataContext.BSMStockVw.Where(x => _dataContext.BSMRegularStockVw.Any(r => r.StockID == x.ID && _dataContext.Customer.Any(c => c.ID == r.CustomerID && c.AccountRef == accountRef))).ToListAsync();
             }
             catch (Exception)
             {

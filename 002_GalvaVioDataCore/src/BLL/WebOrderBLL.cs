@@ -255,6 +255,11 @@ namespace Galvavio.Data.Core.BLL
                     }
                     await _dataContext.SaveChangesAsync();
                 }
+                else if (webOrder.OrderStatusID != (short)OrderStatusEnum.Draft)
+                {
+                    // An order already taken on keeps its status and lines.
+                    return new List<WebOrderResponseDTO>() { new WebOrderResponseDTO { OrderID = webOrder.ID, Result = $"Order Exists {webOrder.ID}" } };
+                }
                 webOrder.OrderStatusID = (short)OrderStatusEnum.New;
                 await _dataContext.SaveChangesAsync();
                 var dto = new WebOrderResponseDTO() { OrderID = webOrder.ID, Result = $"Order Created" };

@@ -38,14 +38,15 @@ namespace Galvavio.Data.Core.Helpers {
 
                 if (data.StartsWith(StartCode)) {
                     data = data.Substring( StartCode.Length );
-                    // Each value runs up to the first later occurrence of the next code. For
-                    // example, 240ABC310100012310LOT1 gives ABC, then 000123, then LOT1. A missing
-                    // code makes Substring throw, which returns null.
+                    // The 240 value runs up to the first later occurrence of 3101, whose weight is
+                    // six digits long, then 10 and the lot follow. For example,
+                    // 240ABC310100012310LOT1 gives ABC, then 000123, then LOT1. A missing code makes
+                    // Substring throw, which returns null.
                     string val240 = data.Substring( 0 , data.IndexOf( Weight ) );
                     data = data.Substring( data.IndexOf( Weight ) );
                     data = data.Substring( Weight.Length );
-                    string val3101 = data.Substring( 0 , data.IndexOf( Lot ) );
-                    data = data.Substring( data.IndexOf( Lot ) );
+                    string val3101 = data.Substring( 0 , 6 );
+                    data = data.Substring( 6 );
                     data = data.Substring( Lot.Length );                    
                     string val10 = string.Empty;
                     int index = ControlCharHelper.FindControlCharIndex( data );

@@ -49,10 +49,13 @@ namespace Galvavio.Data.Core.Helpers
             for(int i=0;i<ps.Length;i++)
             {
                 var p = ps[i];
-                var o = p.GetValue(entity, null);
-                if (p.GetCustomAttributes(true).Where(a => a.GetType() == typeToExclude).Count() == 0 && o != null)
+                if (p.GetCustomAttributes(true).Where(a => a.GetType() == typeToExclude).Count() == 0)
                 {
-                    output.Add(new XElement(p.Name, o));
+                    var o = p.GetValue(entity, null);
+                    if (o != null)
+                    {
+                        output.Add(new XElement(p.Name, o));
+                    }
                 }
             }
             return output;
