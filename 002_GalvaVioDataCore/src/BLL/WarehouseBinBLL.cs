@@ -42,8 +42,7 @@ namespace Galvavio.Data.Core.BLL
         }
 
         /// <summary>
-        /// A null activity is ignored. Any mapping or save failure is discarded, so callers cannot
-        /// tell whether the row was written.
+        /// A null activity is ignored. A mapping or save failure reaches the caller.
         /// </summary>
         public async Task InsertBinActivity(BinActivityDTO activity)
         {
@@ -67,6 +66,7 @@ namespace Galvavio.Data.Core.BLL
             }
             catch (Exception)
             {
+                throw;
             }
         }
 

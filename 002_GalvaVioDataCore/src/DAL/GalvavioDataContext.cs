@@ -285,8 +285,10 @@ namespace Galvavio.Data.Core.DAL
             // rather than thrown.
             try
             {
-                return GalvavioDataContext.CreateDataContext()
-                    .Database.Exists();
+                using (var dataContext = GalvavioDataContext.CreateDataContext())
+                {
+                    return dataContext.Database.Exists();
+                }
             }
             catch (Exception ex)
             {
