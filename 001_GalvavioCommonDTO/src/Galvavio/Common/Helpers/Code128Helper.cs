@@ -35,37 +35,37 @@ namespace Galvavio.Common.Helpers
                     data = data.Substring(StartCode.Length);
                     // Item number ends at the first "(", less its check character when the data has
                     // check sums; no "(" makes the length negative and the call throws.
-                    String one = data.Substring(0, data.IndexOf("(") - (hasCheckSum ? 1 : 0));
+                    String itemNumber = data.Substring(0, data.IndexOf("(") - (hasCheckSum ? 1 : 0));
                     data = data.Substring(data.IndexOf("("));
                     // Skips the four characters of "(17)" without checking that they match.
                     data = data.Substring(EXPLot.Length);
                     // Expiry is the next six characters, e.g. "(01)12345X(17)250131(10)LOT9Z" with
                     // check sums gives item "12345", expiry "250131", lot "LOT9".
-                    String two = data.Substring(0, 6);
+                    String expiryDate = data.Substring(0, 6);
                     data = data.Substring(6);
                     if (data.StartsWith(Lot))
                     {
                         data = data.Substring(Lot.Length);
                     }
                     // Lot is the remainder, less its check character when the data has check sums.
-                    String three = data.Substring(0, data.Length - (hasCheckSum ? 1 : 0));
+                    String lotNumber = data.Substring(0, data.Length - (hasCheckSum ? 1 : 0));
 
                     GS1Data firstItem = new GS1Data();
                     firstItem.Code = "01";
                     firstItem.Description = "Item Number";
-                    firstItem.Value = one;
+                    firstItem.Value = itemNumber;
                     firstItem.GS1Type = GS1TypeEnum.GTIN;
                     returnList.Add(firstItem);
                     firstItem = new GS1Data();
                     firstItem.Code = "17";
                     firstItem.Description = "Expiry Date";
-                    firstItem.Value = two;
+                    firstItem.Value = expiryDate;
                     firstItem.GS1Type = GS1TypeEnum.Expiry_Date;
                     returnList.Add(firstItem);
                     firstItem = new GS1Data();
                     firstItem.Code = "10";
                     firstItem.Description = "Lot Number";
-                    firstItem.Value = three;
+                    firstItem.Value = lotNumber;
                     firstItem.GS1Type = GS1TypeEnum.Lot_Number_N;
                     returnList.Add(firstItem);
 

@@ -37,33 +37,33 @@ namespace Galvavio.Common.Helpers
                     // Item number stops two characters before the first "$", dropping those two
                     // characters; a "$" within two characters of the start makes the length
                     // negative and throws.
-                    String one = data.Substring(0, data.IndexOf("$") - 2);
+                    String itemNumber = data.Substring(0, data.IndexOf("$") - 2);
                     data = data.Substring(data.IndexOf("$"));
                     // Skips five characters for "$$824" without checking their content.
                     data = data.Substring(EXPLot.Length);
                     // Expiry here is only four characters, unlike the six-character formats, e.g.
                     // "+E208ITEM99$$8242601LOTAX" gives item "ITEM", expiry "2601", lot "LOTA".
-                    String two = data.Substring(0, 4);
+                    String expiryDate = data.Substring(0, 4);
                     data = data.Substring(4);
                     // Lot drops the final character; an empty remainder throws.
-                    String three = data.Substring(0, data.Length - 1);
+                    String lotNumber = data.Substring(0, data.Length - 1);
 
                     GS1Data firstItem = new GS1Data();
                     firstItem.Code = "01";
                     firstItem.Description = "Item Number";
-                    firstItem.Value = one;
+                    firstItem.Value = itemNumber;
                     firstItem.GS1Type = GS1TypeEnum.GTIN;
                     returnList.Add(firstItem);
                     firstItem = new GS1Data();
                     firstItem.Code = "17";
                     firstItem.Description = "Expiry Date";
-                    firstItem.Value = two;
+                    firstItem.Value = expiryDate;
                     firstItem.GS1Type = GS1TypeEnum.Expiry_Date;
                     returnList.Add(firstItem);
                     firstItem = new GS1Data();
                     firstItem.Code = "10";
                     firstItem.Description = "Lot Number";
-                    firstItem.Value = three;
+                    firstItem.Value = lotNumber;
                     firstItem.GS1Type = GS1TypeEnum.Lot_Number_N;
                     returnList.Add(firstItem);
 

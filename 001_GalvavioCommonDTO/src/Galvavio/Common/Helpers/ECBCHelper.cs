@@ -35,33 +35,33 @@ namespace Galvavio.Common.Helpers
                     data = data.Substring(StartCode.Length);
                     // Item number stops two characters before the first "$", dropping those two
                     // characters; a "$" within two characters of the start throws.
-                    String one = data.Substring(0, data.IndexOf("$") - 2);
+                    String itemNumber = data.Substring(0, data.IndexOf("$") - 2);
                     data = data.Substring(data.IndexOf("$"));
                     // Skips three characters for "$$3" without checking them.
                     data = data.Substring(EXPLot.Length);
                     // Six expiry characters follow, e.g. "+EBCBITEM99$$3260131LOTAX" gives item
                     // "ITEM", expiry "260131", lot "LOTA".
-                    String two = data.Substring(0, 6);
+                    String expiryDate = data.Substring(0, 6);
                     data = data.Substring(6);
                     // Lot drops the final character; an empty remainder throws.
-                    String three = data.Substring(0, data.Length - 1);
+                    String lotNumber = data.Substring(0, data.Length - 1);
 
                     GS1Data firstItem = new GS1Data();
                     firstItem.Code = "01";
                     firstItem.Description = "Item Number";
-                    firstItem.Value = one;
+                    firstItem.Value = itemNumber;
                     firstItem.GS1Type = GS1TypeEnum.GTIN;
                     returnList.Add(firstItem);
                     firstItem = new GS1Data();
                     firstItem.Code = "17";
                     firstItem.Description = "Expiry Date";
-                    firstItem.Value = two;
+                    firstItem.Value = expiryDate;
                     firstItem.GS1Type = GS1TypeEnum.Expiry_Date;
                     returnList.Add(firstItem);
                     firstItem = new GS1Data();
                     firstItem.Code = "10";
                     firstItem.Description = "Lot Number";
-                    firstItem.Value = three;
+                    firstItem.Value = lotNumber;
                     firstItem.GS1Type = GS1TypeEnum.Lot_Number_N;
                     returnList.Add(firstItem);
 
