@@ -1,4 +1,4 @@
-// Namespaces that using directives in this part name and that hold no type yet. A namespace
+// Namespaces that using directives in this project name and that hold no type. A namespace
 // without types is not visible from another assembly, so they are declared where they are used.
 namespace Galvavio.Common.Exceptions { }
 namespace Galvavio.Common.Enums { }

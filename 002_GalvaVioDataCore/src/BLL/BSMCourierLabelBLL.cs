@@ -166,9 +166,6 @@ namespace Galvavio.Data.Core.BLL
                 if (selected == null)
                 {
                     insert = true;
-                    selected = new BSMCourrierLabel
-                    {
-                    };
                     selected = entity;
                 }
                 else
@@ -213,10 +210,9 @@ namespace Galvavio.Data.Core.BLL
 
         public async Task<CourierLabelDTO> SetCourierLabelAddressFromSOPOrder(CourierLabelDTO label)
         {
-            CourierLabelDTO addr = new CourierLabelDTO();
-            // addr and label are the same object after this line, so every assignment below also
-            // changes the caller's DTO.
-            addr = label;
+            // addr and label are the same object, so every assignment below also changes the
+            // caller's DTO.
+            CourierLabelDTO addr = label;
             SOPOrder so = await _dataContext.SOPOrder.Where(x => x.ID == label.SOPOrderID).FirstOrDefaultAsync();
             Customer cust = await _dataContext.Customer.Where(x => x.AccountRef == label.AccountRef).FirstOrDefaultAsync();
 

@@ -134,7 +134,7 @@ namespace Galvavio.Data.Core.BLL
                 }
                 else
                 {
-                    bSMPickTraceable.Quantity = item.QuantityOut; ;
+                    bSMPickTraceable.Quantity = item.QuantityOut;
                 }
                 this.Insert(bSMPickTraceable);
             }
@@ -204,10 +204,10 @@ namespace Galvavio.Data.Core.BLL
         /// </summary>
         public async Task DeleteByPickIdAsync(long pickId)
         {
-            var pickList = await _dataContext.BSMPickTraceable.Where(p => p.BSMPickID == pickId).ToListAsync();
-            if (pickList?.Count > 0)
+            var pickTraceables = await _dataContext.BSMPickTraceable.Where(p => p.BSMPickID == pickId).ToListAsync();
+            if (pickTraceables?.Count > 0)
             {
-                _dataContext.BSMPickTraceable.RemoveRange(pickList);
+                _dataContext.BSMPickTraceable.RemoveRange(pickTraceables);
                 await _dataContext.SaveChangesAsync();
             }
         }

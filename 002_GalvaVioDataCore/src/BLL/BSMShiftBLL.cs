@@ -1,4 +1,5 @@
 using Galvavio.Data.Core.DAL;
+using Galvavio.Global;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
@@ -60,7 +61,7 @@ namespace Galvavio.Data.Core.BLL
         // The transaction is dated at the end of the shift, not the start.
         t.TranDate = shift.EndDateTime;
         t.Notes = shift.Notes;
-        t.TranTypeID = 24L;
+        t.TranTypeID = (long)TransactionTypeEnums.TransactionTypes.Timesheet;
         t.UserID = user.ID;
         t.CreatedDate = currentDate;
         t.Confirmed = true;

@@ -257,15 +257,15 @@ namespace Galvavio.Data.Core.BLL
                     var traceableTransactions = bll.GetAll().Where(x => transactionIds.Contains(x.BSMTransactionID)).ToList();
 
                     // Traceable transactions with no item ID are skipped.
-                    var traceableTransactionIds = new List<long>();
+                    var traceableItemIds = new List<long>();
                     traceableTransactions.ForEach(x =>
                     {
                         if (x.BSMTraceableItemID != null)
                         {
-                            traceableTransactionIds.Add(x.BSMTraceableItemID.Value);
+                            traceableItemIds.Add(x.BSMTraceableItemID.Value);
                         }
                     });
-                    return await GetAll().Where(x => x.StockID == stockId && x.Deleted == false && !(traceableTransactionIds.Contains(x.ID)))
+                    return await GetAll().Where(x => x.StockID == stockId && x.Deleted == false && !(traceableItemIds.Contains(x.ID)))
                         .ToListAsync();
                 }
             }
@@ -413,23 +413,23 @@ namespace Galvavio.Data.Core.BLL
         {
             List<TraceableItemDTO> lstTraceableData = new List<TraceableItemDTO>();
             List<BSMTraceableItem> items = GetAll().Where(x => x.StockID == stockId && !x.Deleted).ToList();
-            using (StockBLL _sk = new StockBLL())
+            using (StockBLL stockBll = new StockBLL())
             {
-                Stock selectedStock = _sk.GetById(stockId);
+                Stock selectedStock = stockBll.GetById(stockId);
 
                 foreach (var lotitem in items)
                 {
 
-                    TraceableItemDTO _ltem = new TraceableItemDTO();
-                    _ltem.ID = lotitem.ID;
-                    _ltem.StockID = stockId;
-                    _ltem.LotNumber = lotitem.LotNumber;
-                    _ltem.SerialNumber = lotitem.SerialNumber;
-                    _ltem.StockCode = selectedStock.StockCode;
+                    TraceableItemDTO itemDto = new TraceableItemDTO();
+                    itemDto.ID = lotitem.ID;
+                    itemDto.StockID = stockId;
+                    itemDto.LotNumber = lotitem.LotNumber;
+                    itemDto.SerialNumber = lotitem.SerialNumber;
+                    itemDto.StockCode = selectedStock.StockCode;
                     // The quantity is converted to double for the DTO.
-                    _ltem.Quantity = Convert.ToDouble(lotitem.Quantity);
-                    _ltem.ExpiryDate = lotitem.ExpiryDate;
-                    lstTraceableData.Add(_ltem);
+                    itemDto.Quantity = Convert.ToDouble(lotitem.Quantity);
+                    itemDto.ExpiryDate = lotitem.ExpiryDate;
+                    lstTraceableData.Add(itemDto);
                 }
 
             }
@@ -619,9 +619,7 @@ namespace Galvavio.Data.Core.BLL
             BSMTraceableItem item = _dataContext.BSMTraceableItem.Where(x => x.ID == entity.ID).FirstOrDefault();
             if (item == null)
             {
-                item = new BSMTraceableItem();
-                // The new instance is replaced straight away, so the caller's entity is passed on
-                // unchanged, including its ID.
+                // The caller's entity is passed on unchanged, including its ID.
                 item = entity;
                 return base.Update(item);
             }
@@ -666,7 +664,6 @@ namespace Galvavio.Data.Core.BLL
             BSMTraceableItem item = _dataContext.BSMTraceableItem.Where(x => x.ID == entity.ID).FirstOrDefault();
             if (item == null)
             {
-                item = new BSMTraceableItem();
                 item = entity;
                 // When no row has this ID, the entity is inserted as given.
                 return await Task.FromResult(base.Insert(item));

@@ -52,7 +52,7 @@ namespace Galvavio.Data.Core.BLL
         /// Synchronous lookup used by the save path so it can edit the tracked row directly and
         /// re-read the result afterwards.
         /// </summary>
-        private BSMTraceableItemSetting GetById(long stockid)
+        private BSMTraceableItemSetting GetByStockID(long stockid)
         {
             return GetFirstOrDefault(x => x.StockID == stockid);
         }
@@ -70,7 +70,7 @@ namespace Galvavio.Data.Core.BLL
             try
             {
                 bool shouldDelete = false;
-                var currentTraceableItemSettings = GetById(entity.StockID);
+                var currentTraceableItemSettings = GetByStockID(entity.StockID);
 
                 // Only the six flags decide deletion. Serial length, prefix, trim and warranty
                 // values are discarded when every flag is false, even if they are set.
@@ -142,7 +142,7 @@ namespace Galvavio.Data.Core.BLL
 
             // Re-read after the write, so the result is null after a delete and otherwise the
             // persisted row.
-            return GetById(entity.StockID);
+            return GetByStockID(entity.StockID);
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace Galvavio.Data.Core.BLL
         public override BSMTraceableItemSetting Update(BSMTraceableItemSetting entity)
         {
             // Assumes a row for this StockID exists; the lookup returns null when none does.
-            var bsmTraceableItemSettings = GetById(entity.StockID);
+            var bsmTraceableItemSettings = GetByStockID(entity.StockID);
             bsmTraceableItemSettings.LotTracked = entity.LotTracked;
             bsmTraceableItemSettings.SerialTracked = entity.SerialTracked;
             bsmTraceableItemSettings.ExpiryDate = entity.ExpiryDate;

@@ -579,7 +579,7 @@ namespace Galvavio.Data.Core.BLL
             {
                 transaction.Confirmed = true;
                 transaction.LastUpdated = GalvavioDataContext.GetDateTime();
-                this.Update(transaction); ;
+                this.Update(transaction);
             }
             return await Task.FromResult(true);
         }

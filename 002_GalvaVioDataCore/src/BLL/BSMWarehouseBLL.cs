@@ -35,17 +35,16 @@ namespace Galvavio.Data.Core.BLL
         /// found as a group. Rows always start with Posted = false. An empty list saves nothing,
         /// and the input list is returned unchanged in either case.
         /// </summary>
-        public async Task<List<WarehouseBillingDTO>> UpdateBilling(List<WarehouseBillingDTO> entity)
+        public async Task<List<WarehouseBillingDTO>> UpdateBilling(List<WarehouseBillingDTO> billings)
         {
-            var BatchReference = Guid.NewGuid().ToString();
+            var batchReference = Guid.NewGuid().ToString();
             var lstBilling = new List<BSMWarehouseBilling>();
 
-            foreach (var item in entity)
+            foreach (var item in billings)
             {
-                var wbilling = new BSMWarehouseBilling();
-                wbilling = new BSMWarehouseBilling()
+                var wbilling = new BSMWarehouseBilling()
                 {
-                    BatchReference = BatchReference,
+                    BatchReference = batchReference,
                     Reference = item.Reference,
                     AccountRef = item.AccountRef,
                     Price = item.Price,
@@ -65,7 +64,7 @@ namespace Galvavio.Data.Core.BLL
                 // of this save.
                 await _dataContext.SaveChangesAsync();
             }
-            return entity;
+            return billings;
         }
 
         /// <summary>

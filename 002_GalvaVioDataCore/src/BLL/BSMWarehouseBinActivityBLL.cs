@@ -34,21 +34,21 @@ namespace Galvavio.Data.Core.BLL
         /// </summary>
         public async Task<BSMWarehouseBinActivity> UpdateBinActivity(BSMWarehouseBinActivity entity)
         {
-            var prod = GetById(entity.ID);
+            var activity = GetById(entity.ID);
 
-            if (prod == null)
+            if (activity == null)
                 return base.Insert(entity);
 
-            prod.StockCode = entity.StockCode;
-            prod.StockID = entity.StockID;
-            prod.BSMPalletID = entity.BSMPalletID;
-            prod.BSMWarehouseBinID = entity.BSMWarehouseBinID;
-            prod.Quantity = entity.Quantity;
-            prod.TransactionDate = entity.TransactionDate;
-            prod.CreatedDate = entity.CreatedDate;
-            prod.ActivityType = entity.ActivityType;
+            activity.StockCode = entity.StockCode;
+            activity.StockID = entity.StockID;
+            activity.BSMPalletID = entity.BSMPalletID;
+            activity.BSMWarehouseBinID = entity.BSMWarehouseBinID;
+            activity.Quantity = entity.Quantity;
+            activity.TransactionDate = entity.TransactionDate;
+            activity.CreatedDate = entity.CreatedDate;
+            activity.ActivityType = entity.ActivityType;
             
-            return base.Update(prod);
+            return base.Update(activity);
         }
     }
 }

@@ -45,21 +45,21 @@ namespace Galvavio.Data.Core.BLL
         /// </summary>
         public async Task<BSMWarehouseBin> UpdateBin(BSMWarehouseBin entity)
         {
-            var prod = GetByID(entity.ID);
+            var bin = GetByID(entity.ID);
 
-            if (prod == null)
+            if (bin == null)
                 return Insert(entity);
 
-            prod.BinLevel = entity.BinLevel;
-            prod.BSMWarehouseRackID = entity.BSMWarehouseRackID;
-            prod.BinSpace = entity.BinSpace;
-            prod.Deleted = entity.Deleted;
-            prod.ScanCode = entity.ScanCode;
-            prod.BinColumn = entity.BinColumn;
-            prod.BinLocationName = entity.BinLocationName;
-            prod.ColumnCode = entity.ColumnCode;
+            bin.BinLevel = entity.BinLevel;
+            bin.BSMWarehouseRackID = entity.BSMWarehouseRackID;
+            bin.BinSpace = entity.BinSpace;
+            bin.Deleted = entity.Deleted;
+            bin.ScanCode = entity.ScanCode;
+            bin.BinColumn = entity.BinColumn;
+            bin.BinLocationName = entity.BinLocationName;
+            bin.ColumnCode = entity.ColumnCode;
             
-            return base.Update(prod);
+            return base.Update(bin);
         }
     }
 }

@@ -44,18 +44,18 @@ namespace Galvavio.Data.Core.BLL
         /// </summary>
         public async Task<BSMWarehouseBinStock> UpdateBinStock(BSMWarehouseBinStock entity)
         {
-            var prod = GetById(entity.ID);
+            var binStock = GetById(entity.ID);
 
-            if (prod == null)
+            if (binStock == null)
                 return base.Insert(entity);
 
-            prod.BSMPalletID = entity.BSMPalletID;
-            prod.BSMWarehouseBinID = entity.BSMWarehouseBinID;
-            prod.Quantity = entity.Quantity;
-            prod.StockCode = entity.StockCode;
-            prod.StockID = entity.StockID;
-            prod.Deleted = entity.Deleted;
-            return base.Update(prod);
+            binStock.BSMPalletID = entity.BSMPalletID;
+            binStock.BSMWarehouseBinID = entity.BSMWarehouseBinID;
+            binStock.Quantity = entity.Quantity;
+            binStock.StockCode = entity.StockCode;
+            binStock.StockID = entity.StockID;
+            binStock.Deleted = entity.Deleted;
+            return base.Update(binStock);
         }
 
         /// <summary>
@@ -65,25 +65,25 @@ namespace Galvavio.Data.Core.BLL
         public override BSMWarehouseBinStock Update(BSMWarehouseBinStock entity)
         {
             bool insert = false;
-            var prod = GetById(entity.ID);
+            var binStock = GetById(entity.ID);
 
-            if (prod == null)
+            if (binStock == null)
             {
-                insert = true; ;
-                prod = new BSMWarehouseBinStock();
+                insert = true;
+                binStock = new BSMWarehouseBinStock();
             }
 
-            prod.BSMPalletID = entity.BSMPalletID;
-            prod.BSMWarehouseBinID = entity.BSMWarehouseBinID;
-            prod.Quantity = entity.Quantity;
-            prod.StockCode = entity.StockCode;
-            prod.StockID = entity.StockID;
-            prod.Deleted = entity.Deleted;
+            binStock.BSMPalletID = entity.BSMPalletID;
+            binStock.BSMWarehouseBinID = entity.BSMWarehouseBinID;
+            binStock.Quantity = entity.Quantity;
+            binStock.StockCode = entity.StockCode;
+            binStock.StockID = entity.StockID;
+            binStock.Deleted = entity.Deleted;
 
             if (insert)
-                return base.Insert(prod);
+                return base.Insert(binStock);
 
-            return base.Update(prod);
+            return base.Update(binStock);
         }
     }
 }

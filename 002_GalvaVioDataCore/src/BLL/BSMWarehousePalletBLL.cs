@@ -63,24 +63,24 @@ namespace Galvavio.Data.Core.BLL
         /// </summary>
         public async Task<BSMWarehousePallet> UpdatePallet(BSMWarehousePallet entity)
         {
-            var prod = GetById(entity.ID);
+            var pallet = GetById(entity.ID);
 
-            if (prod == null)
+            if (pallet == null)
                 return Insert(entity);
 
-            prod.ContentBarcode = entity.ContentBarcode;
-            prod.DateCreated = entity.DateCreated;
-            prod.DateIn = entity.DateIn;
-            prod.Deleted = entity.Deleted;
-            prod.DateOut = entity.DateOut;
-            prod.ExpDate = entity.ExpDate;
-            prod.LotNumber = entity.LotNumber;
-            prod.Quantity = entity.Quantity;
-            prod.StockCode = entity.StockCode;
-            prod.StockID = entity.StockID;
-            prod.UniqueID = entity.UniqueID;
+            pallet.ContentBarcode = entity.ContentBarcode;
+            pallet.DateCreated = entity.DateCreated;
+            pallet.DateIn = entity.DateIn;
+            pallet.Deleted = entity.Deleted;
+            pallet.DateOut = entity.DateOut;
+            pallet.ExpDate = entity.ExpDate;
+            pallet.LotNumber = entity.LotNumber;
+            pallet.Quantity = entity.Quantity;
+            pallet.StockCode = entity.StockCode;
+            pallet.StockID = entity.StockID;
+            pallet.UniqueID = entity.UniqueID;
             
-            return base.Update(prod);
+            return base.Update(pallet);
         }
 
 
@@ -90,31 +90,31 @@ namespace Galvavio.Data.Core.BLL
         /// </summary>
         public override BSMWarehousePallet Update(BSMWarehousePallet entity)
         {
-            bool New = false;
+            bool isNew = false;
 
-            var prod = GetById(entity.ID);
-            if (prod == null)
+            var pallet = GetById(entity.ID);
+            if (pallet == null)
             {
-                prod = new BSMWarehousePallet();
-                New = true;
+                pallet = new BSMWarehousePallet();
+                isNew = true;
             }
 
-            prod.UniqueID = entity.UniqueID;
-            prod.Quantity = entity.Quantity;
-            prod.StockCode = entity.StockCode;
-            prod.StockID = entity.StockID;
-            prod.LotNumber = entity.LotNumber;
-            prod.ExpDate = entity.ExpDate;
-            prod.Deleted = entity.Deleted;
-            prod.DateIn = entity.DateIn;
-            prod.DateOut = entity.DateOut;
-            prod.DateCreated = entity.DateCreated;
-            prod.ContentBarcode = entity.ContentBarcode;
+            pallet.UniqueID = entity.UniqueID;
+            pallet.Quantity = entity.Quantity;
+            pallet.StockCode = entity.StockCode;
+            pallet.StockID = entity.StockID;
+            pallet.LotNumber = entity.LotNumber;
+            pallet.ExpDate = entity.ExpDate;
+            pallet.Deleted = entity.Deleted;
+            pallet.DateIn = entity.DateIn;
+            pallet.DateOut = entity.DateOut;
+            pallet.DateCreated = entity.DateCreated;
+            pallet.ContentBarcode = entity.ContentBarcode;
 
-            if (New)
-                return base.Insert(prod);
+            if (isNew)
+                return base.Insert(pallet);
 
-            return base.Update(prod);
+            return base.Update(pallet);
         }
 
         /// <summary>

@@ -47,19 +47,19 @@ namespace Galvavio.Data.Core.BLL
         /// </summary>
         public async Task<BSMWarehouseRack> UpdateRack(BSMWarehouseRack entity)
         {
-            var prod = GetByID(entity.ID);
+            var rack = GetByID(entity.ID);
 
-            if (prod == null)
+            if (rack == null)
                 return Insert(entity);
 
-            prod.BSMWarehouseID = entity.BSMWarehouseID;
-            prod.Code = entity.Code;
-            prod.Spaces = entity.Spaces;
-            prod.Deleted = entity.Deleted;
-            prod.Levels = entity.Levels;
-            prod.Columns = entity.Columns;
+            rack.BSMWarehouseID = entity.BSMWarehouseID;
+            rack.Code = entity.Code;
+            rack.Spaces = entity.Spaces;
+            rack.Deleted = entity.Deleted;
+            rack.Levels = entity.Levels;
+            rack.Columns = entity.Columns;
             
-            return base.Update(prod);
+            return base.Update(rack);
         }
     }
 }

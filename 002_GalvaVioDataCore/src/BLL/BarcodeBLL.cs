@@ -122,7 +122,6 @@ namespace Galvavio.Data.Core.BLL
                 {
                     insert = true;
 
-                    selected = new DAL.Barcode();
                     // The passed entity itself is added, so the caller's object becomes tracked by
                     // this context.
                     selected = entity;

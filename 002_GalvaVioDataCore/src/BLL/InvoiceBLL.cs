@@ -51,7 +51,7 @@ namespace Galvavio.Data.Core.BLL
 
 
 
-            return invoices; ;
+            return invoices;
 
         }
         public async Task<List<InvoiceVwDTO>> GetVwByAccountRef(string accountRef)
@@ -68,7 +68,7 @@ namespace Galvavio.Data.Core.BLL
 
 
 
-            return invoices; ;
+            return invoices;
 
         }
 

@@ -22,9 +22,7 @@ namespace Galvavio.Data.Core.BLL
 
         public List<InvoiceItem> GetListAll()
         {
-            var entityTypes = GetAll(x => x.Deleted == false).ToList();
-
-            return entityTypes;
+            return GetAll(x => x.Deleted == false).ToList();
         }
 
         private InvoiceItem GetById(long id)

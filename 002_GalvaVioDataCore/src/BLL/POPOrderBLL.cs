@@ -32,45 +32,35 @@ namespace Galvavio.Data.Core.BLL
 
         public async Task<List<POPOrder>> GetListAllPOs()
         {
-            var entityTypes = await base.GetAll().ToListAsync();
-
-            return entityTypes;
+            return await base.GetAll().ToListAsync();
         }
 
         public async Task<zPOPOrder> GetZPOByOrderNumber(int orderNumber)
         {
-            var dt = await _dataContext.zPOPOrder.Where(x => x.OrderNumber == orderNumber).FirstOrDefaultAsync();
-
-            return dt;
+            return await _dataContext.zPOPOrder.Where(x => x.OrderNumber == orderNumber).FirstOrDefaultAsync();
         }
 
         public async Task<List<POPItem>> GetOrderLinesByOrderNumber(int orderNumber)
         {
-            var entityTypes = await _dataContext.POPItem.Where(x => x.OrderNumber == orderNumber).ToListAsync();
-
-            return entityTypes;
+            return await _dataContext.POPItem.Where(x => x.OrderNumber == orderNumber).ToListAsync();
         }
 
         public async Task<POPOrder> GetPOByID(long id)
         {
-            var entityTypes = await base.GetAll(x => x.ID == id).FirstOrDefaultAsync();
-
-            return entityTypes;
+            return await base.GetAll(x => x.ID == id).FirstOrDefaultAsync();
         }
 
 
 
         public async Task<List<OnOrderDTO>> GetOutstandingOrdersByStockCode(string stockCode)
         {
-            var entityTypes = await _dataContext.BSMOutstandingPODetailsVw.Where(bop => bop.StockCode == stockCode)
+            return await _dataContext.BSMOutstandingPODetailsVw.Where(bop => bop.StockCode == stockCode)
                 .Select(bop => new OnOrderDTO()
                 {
                     OrderNumber = bop.OrderNumber.Value,
                     OrderDate = bop.OrderDate.Value,
                     OutstandingQty = bop.QtyOutstanding
                 }).ToListAsync();
-
-            return entityTypes;
         }
 
         public async Task<List<GRNSummaryDTO>> GetGRNSummary()
@@ -192,9 +182,7 @@ namespace Galvavio.Data.Core.BLL
         {
             // Orders with no outstanding items are excluded, and results are sorted by order
             // number.
-            var entityTypes = await _dataContext.BSMOutstandingPOsVw.Where(x => x.NoOfItems > 0).OrderBy(x => x.OrderNumber).ToListAsync();
-
-            return entityTypes;
+            return await _dataContext.BSMOutstandingPOsVw.Where(x => x.NoOfItems > 0).OrderBy(x => x.OrderNumber).ToListAsync();
         }
 
         /// <summary>
@@ -202,16 +190,12 @@ namespace Galvavio.Data.Core.BLL
         /// </summary>
         public async Task<BSMOutstandingPOsVw> GetPurchaseOrderFromBarcodeAsync(int barcode)
         {
-            var dt = await _dataContext.BSMOutstandingPOsVw.Where(x => x.OrderNumber == barcode).FirstOrDefaultAsync();
-
-            return dt;
+            return await _dataContext.BSMOutstandingPOsVw.Where(x => x.OrderNumber == barcode).FirstOrDefaultAsync();
         }
 
         public async Task<List<BSMOutstandingPODetailsVw>> GetOutstandingPOPItemsByOrderID(long orderId)
         {
-            var dt = await _dataContext.BSMOutstandingPODetailsVw.Where(x => x.POPOrderID == orderId).ToListAsync();
-
-            return dt;
+            return await _dataContext.BSMOutstandingPODetailsVw.Where(x => x.POPOrderID == orderId).ToListAsync();
         }
     }
 }

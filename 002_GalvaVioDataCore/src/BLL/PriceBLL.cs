@@ -252,20 +252,20 @@ namespace Galvavio.Data.Core.BLL
                 // leaves VAT at 0 and reports the customer's rate.
                 if (taxCode.TaxRate != 0)
                 {
-                    var taxRateP2 = await _dataContext.TaxCode.Where(x => x.TaxCode1 == stockItem.TaxCode).FirstOrDefaultAsync();
+                    var stockTaxCode = await _dataContext.TaxCode.Where(x => x.TaxCode1 == stockItem.TaxCode).FirstOrDefaultAsync();
 
-                    if (taxRateP2 != null)
+                    if (stockTaxCode != null)
                     {
-                        if (taxRateP2.TaxRate != 0)
+                        if (stockTaxCode.TaxRate != 0)
                         {
                             // VAT is charged on the rounded net total, not per unit. Example: a
                             // net of 29.00 at 20 gives 5.80.
-                            vatAmount = Math.Round(totalNetValue * (taxRateP2.TaxRate.Value / 100), 2, MidpointRounding.AwayFromZero);
+                            vatAmount = Math.Round(totalNetValue * (stockTaxCode.TaxRate.Value / 100), 2, MidpointRounding.AwayFromZero);
                         }
 
                         // The reported VAT rate becomes the item's rate even when that rate is
                         // zero.
-                        taxRateP = taxRateP2.TaxRate.Value;
+                        taxRateP = stockTaxCode.TaxRate.Value;
                     }
                 }
 
@@ -305,16 +305,16 @@ namespace Galvavio.Data.Core.BLL
 
                 if (taxCode.TaxRate != 0)
                 {
-                    var taxRateP2 = await _dataContext.TaxCode.Where(x => x.TaxCode1 == stockItem.TaxCode).FirstOrDefaultAsync();
+                    var stockTaxCode = await _dataContext.TaxCode.Where(x => x.TaxCode1 == stockItem.TaxCode).FirstOrDefaultAsync();
 
-                    if (taxRateP2 != null)
+                    if (stockTaxCode != null)
                     {
-                        if (taxRateP2.TaxRate != 0)
+                        if (stockTaxCode.TaxRate != 0)
                         {
-                            vatAmount = Math.Round(totalNetValue * (taxRateP2.TaxRate.Value / 100), 2, MidpointRounding.AwayFromZero);
+                            vatAmount = Math.Round(totalNetValue * (stockTaxCode.TaxRate.Value / 100), 2, MidpointRounding.AwayFromZero);
                         }
 
-                        taxRateP = taxRateP2.TaxRate.Value;
+                        taxRateP = stockTaxCode.TaxRate.Value;
                     }
                 }
 

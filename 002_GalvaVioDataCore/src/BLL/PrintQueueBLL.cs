@@ -23,23 +23,17 @@ namespace Galvavio.Data.Core.BLL
 
         public async Task<List<BSMPrintQueueVw>> GetListAll()
         {
-            var entityTypes = await _dataContext.BSMPrintQueueVw.ToListAsync();
-
-            return entityTypes;
+            return await _dataContext.BSMPrintQueueVw.ToListAsync();
         }
 
         public List<BSMPrintQueueVw> GetByStockId(long stockId)
         {
-            var entityTypes = GetVwAll(x => x.StockID == stockId).ToList();
-
-            return entityTypes;
+            return GetVwAll(x => x.StockID == stockId).ToList();
         }
 
         public List<BSMPrintQueueVw> GetByBarcodeId(long barcodeId)
         {
-            var entityTypes = GetVwAll(x => x.BarcodeID == barcodeId).ToList();
-
-            return entityTypes;
+            return GetVwAll(x => x.BarcodeID == barcodeId).ToList();
         }
 
         private PrintQueue GetById(long id)
@@ -75,11 +69,11 @@ namespace Galvavio.Data.Core.BLL
             {
                 // The row is looked up through the base context, so the delete acts on that
                 // context's tracked entity.
-                var dbTable = GetById(entity.PrintQueueID);
+                var printQueue = GetById(entity.PrintQueueID);
 
-                if (dbTable != null)
+                if (printQueue != null)
                 {
-                    this.DeleteFromDatabase(dbTable);
+                    this.DeleteFromDatabase(printQueue);
                 }
             }
             // Returns true even when the entity is null or the row is not found.
@@ -92,8 +86,8 @@ namespace Galvavio.Data.Core.BLL
         /// </summary>
         public async void Delete(BSMPrintQueueVw entity)
         {
-            var dbTable = GetById(entity.PrintQueueID);
-            this.DeleteFromDatabase(dbTable);
+            var printQueue = GetById(entity.PrintQueueID);
+            this.DeleteFromDatabase(printQueue);
         }
     }
 }

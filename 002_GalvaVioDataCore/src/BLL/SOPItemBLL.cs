@@ -45,7 +45,7 @@ namespace Galvavio.Data.Core.BLL
         public async Task<List<BSMSalesOrderLineVw>> GetPickableVwListAllByOrderNumber(int orderNumber)
         {
             // Only lines with a positive pickable quantity are returned.
-            return await GetVwAll(x => x.OrderNumber == orderNumber && x.PickableQuantity > (double)0.0).ToListAsync();
+            return await GetVwAll(x => x.OrderNumber == orderNumber && x.PickableQuantity > 0.0).ToListAsync();
         }
 
         public async Task<List<BSMSalesOrderLineVw>> GetAllVwListAllByOrderNumber(int orderNumber)
@@ -171,7 +171,7 @@ namespace Galvavio.Data.Core.BLL
                 using (var pickBll = new BSMPickBLL())
                 {
 
-                    var allStockItemsOrDrinks = await bll.GetVwListAll();
+                    var allStockItems = await bll.GetVwListAll();
                     var pickedList = pickBll.GetVwNotDespatchedListByOrderNumber(orderNumber);
 
                     var items = GetAll(x => x.OrderNumber == orderNumber).ToList();
@@ -195,7 +195,7 @@ namespace Galvavio.Data.Core.BLL
 
                     // Lines whose picked quantity is zero or null are left out, since a null
                     // comparison is false.
-                    return saleOrderItemsToReturn.Where(x => x.QtyAllocated > (double)0).ToList();
+                    return saleOrderItemsToReturn.Where(x => x.QtyAllocated > 0).ToList();
                 }
             }
 
@@ -212,7 +212,7 @@ namespace Galvavio.Data.Core.BLL
                 using (var pickBll = new BSMPickBLL())
                 {
 
-                    var allStockItemsOrDrinks = bll.GetVwListAll().Result;
+                    var allStockItems = bll.GetVwListAll().Result;
                     var pickedList = pickBll.GetVwNotDespatchedListByOrderNumber(orderNumber);
 
                     var items = GetAll(x => x.OrderNumber == orderNumber).ToList();
@@ -252,7 +252,7 @@ namespace Galvavio.Data.Core.BLL
                 // delivered, 5 allocated. Lines with a null quantity drop out because a null
                 // comparison is false in the query.
                 return GetAll(x => x.OrderNumber == orderNumber
-                                && x.QtyOrder != (double?)0
+                                && x.QtyOrder != 0
                                 && (x.QtyOrder - x.QtyDelivered != x.QtyAllocated)).ToList();
             }
         }

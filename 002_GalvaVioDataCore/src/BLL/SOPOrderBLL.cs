@@ -214,14 +214,14 @@ namespace Galvavio.Data.Core.BLL
 
                 //Get Purchase Orders Where Allocated
                 qry.AddRange(await _dataContext.POPItem.Where(x => x.StockCode == stockItem.StockCode && x.QtyAllocatedToProject != 0 && x.Deleted == false)
-                    .Select(sol => new AllocationDTO
+                    .Select(poItem => new AllocationDTO
                     {
                         Type = "Purchase Order",
-                        Reference = sol.ProjectReference,
-                        OrderDate = sol.CreatedDate,
-                        CostCode = sol.CostCodeReference,
-                        OrderNumber = sol.OrderNumber.Value,
-                        QtyAllocated = sol.QtyAllocatedToProject
+                        Reference = poItem.ProjectReference,
+                        OrderDate = poItem.CreatedDate,
+                        CostCode = poItem.CostCodeReference,
+                        OrderNumber = poItem.OrderNumber.Value,
+                        QtyAllocated = poItem.QtyAllocatedToProject
                     }).ToListAsync());
 
                 //Get Manual Allocations

@@ -272,8 +272,8 @@ namespace Galvavio.Data.Core.BLL
         public async Task<bool> CheckStockIsFinishedItem(string stockCode)
         {
             bool result = false;
-            var documentAllocations = await _dataContext.BillOfMaterials.Where(x => x.FinishedGoodCode == stockCode).ToListAsync();
-            if (documentAllocations != null && documentAllocations.Count > 0)
+            var billOfMaterials = await _dataContext.BillOfMaterials.Where(x => x.FinishedGoodCode == stockCode).ToListAsync();
+            if (billOfMaterials != null && billOfMaterials.Count > 0)
             {
                 result = true;
             }
@@ -296,9 +296,9 @@ namespace Galvavio.Data.Core.BLL
             {
                 cfg.CreateMap<BSMTransaction, TransactionDTO>();
             }));
-            // Type 1 transactions are the counts this reads; the filter runs after projection, so
-            // it is applied to the DTO fields.
-            return await _dataContext.BSMTransaction.ProjectTo<TransactionDTO>(mapper.ConfigurationProvider).Where(x => x.TranTypeID == 1 && x.StockID == stockItemId && x.Deleted == false && x.HasError == false && x.Posted == false).FirstOrDefaultAsync();
+            // Stock-take transactions are the counts this reads; the filter runs after projection,
+            // so it is applied to the DTO fields.
+            return await _dataContext.BSMTransaction.ProjectTo<TransactionDTO>(mapper.ConfigurationProvider).Where(x => x.TranTypeID == (long)TranType.StockTake && x.StockID == stockItemId && x.Deleted == false && x.HasError == false && x.Posted == false).FirstOrDefaultAsync();
         }
 
         public async Task<StockItemDTO> GetByIdAsync(long id)
@@ -486,7 +486,7 @@ namespace Galvavio.Data.Core.BLL
                     {
                         BSMTransaction tran = new BSMTransaction
                         {
-                            TranTypeID = 26,
+                            TranTypeID = (long)TransactionTypeEnums.TransactionTypes.PrintBarcode,
                             StockID = item.ID,
                             Quantity = label.Quantity,
                             BatchReference = Guid.NewGuid().ToString(),
@@ -501,7 +501,7 @@ namespace Galvavio.Data.Core.BLL
                     {
                         BSMTransaction tran = new BSMTransaction
                         {
-                            TranTypeID = 26,
+                            TranTypeID = (long)TransactionTypeEnums.TransactionTypes.PrintBarcode,
                             StockID = item.ID,
                             Quantity = label.Quantity,
                             BatchReference = Guid.NewGuid().ToString(),

@@ -27,16 +27,16 @@ namespace Galvavio.Data.Core.BLL
         {
             try
             {
-                BSMTransaction tranId = new BSMTransaction();
+                BSMTransaction transaction = new BSMTransaction();
                 if (trans != null)
                 {
                     // CreatedDate is stamped with server local time, not UTC.
                     trans.CreatedDate = System.DateTime.Now;
-                    tranId = _dataContext.BSMTransaction.Add(Mapper.Map<BSMTransaction>(trans));
+                    transaction = _dataContext.BSMTransaction.Add(Mapper.Map<BSMTransaction>(trans));
                 }
 
                 var result = await _dataContext.SaveChangesAsync();
-                trans.ID = tranId.ID;
+                trans.ID = transaction.ID;
 
                 return result > 0 ? trans : null;
             }
@@ -47,7 +47,7 @@ namespace Galvavio.Data.Core.BLL
         {
             try
             {
-                BSMTransaction tranId = new BSMTransaction();
+                BSMTransaction transaction = new BSMTransaction();
 
                 // A line is identified by batch, stock, sales order item and purchase order item
                 // together. Soft-deleted lines are ignored, so a deleted line is never revived; a
@@ -64,18 +64,18 @@ namespace Galvavio.Data.Core.BLL
                 {
                     // The scanned quantity replaces the stored one rather than being added to it.
                     existingTransaction.Quantity = trans.Quantity;
-                    tranId = existingTransaction;
+                    transaction = existingTransaction;
                 }
                 else
                 {
                     trans.CreatedDate = System.DateTime.Now;
-                    tranId = _dataContext.BSMTransaction.Add(Mapper.Map<BSMTransaction>(trans));
+                    transaction = _dataContext.BSMTransaction.Add(Mapper.Map<BSMTransaction>(trans));
                 }
 
                 // One SaveChanges covers both paths. A result of 0 yields null, the same as a
                 // failure.
                 var result = await _dataContext.SaveChangesAsync();
-                trans.ID = tranId.ID;
+                trans.ID = transaction.ID;
 
                 return result > 0 ? trans : null;
             }

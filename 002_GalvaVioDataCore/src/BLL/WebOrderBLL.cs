@@ -61,9 +61,8 @@ namespace Galvavio.Data.Core.BLL
             }
             despatches.Add(repData);
 
-            var xtrReport = new XtraReport();
             var layoutGroup = await new BSMLayoutGroupBLL().GetDefaultLayoutGroup();
-            xtrReport = LoadXtraReportFromString((await new BSMReportBLL().GetByName("Despatch", layoutGroup.ID)).ReportLayout);
+            var xtrReport = LoadXtraReportFromString((await new BSMReportBLL().GetByName("Despatch", layoutGroup.ID)).ReportLayout);
             xtrReport.DataSource = despatches;
             xtrReport.CreateDocument();
             xtrReport.ShowPrintStatusDialog = false;
@@ -71,9 +70,6 @@ namespace Galvavio.Data.Core.BLL
             pdfOptions.ConvertImagesToJpeg = true;
             pdfOptions.ImageQuality = DevExpress.XtraPrinting.PdfJpegImageQuality.Highest;
             pdfOptions.PdfACompatibility = DevExpress.XtraPrinting.PdfACompatibility.PdfA3a;
-            var type = "pdf";
-            type = type.ToLower();
-            var mimeType = $"application/{type}";
             xtrReport.ExportToPdf(ms, null);
 
             WebDespatchNote.DespatchID = despatchID;
@@ -94,9 +90,8 @@ namespace Galvavio.Data.Core.BLL
             var invoices = new List<InvoiceVwDTO>();
             invoices.Add(invoice);
 
-            var xtrReport = new XtraReport();
             var layoutGroup = await new BSMLayoutGroupBLL().GetDefaultLayoutGroup();
-            xtrReport = LoadXtraReportFromString((await new BSMReportBLL().GetByName("Invoice", layoutGroup.ID)).ReportLayout);
+            var xtrReport = LoadXtraReportFromString((await new BSMReportBLL().GetByName("Invoice", layoutGroup.ID)).ReportLayout);
             xtrReport.DataSource = invoices;
             xtrReport.CreateDocument();
             xtrReport.ShowPrintStatusDialog = false;
@@ -105,9 +100,6 @@ namespace Galvavio.Data.Core.BLL
             pdfOptions.ConvertImagesToJpeg = true;
             pdfOptions.ImageQuality = DevExpress.XtraPrinting.PdfJpegImageQuality.Highest;
             pdfOptions.PdfACompatibility = DevExpress.XtraPrinting.PdfACompatibility.PdfA3a;
-            var type = "pdf";
-            type = type.ToLower();
-            var mimeType = $"application/{type}";
             xtrReport.ExportToPdf(ms, null);
 
             WebInvoice.InvoiceID = invoice.ID;
@@ -130,8 +122,8 @@ namespace Galvavio.Data.Core.BLL
         }
         public async Task<List<WebOrderDespatcheNoteDTO>> GetDespatchNotes(string accountRef)
         {
-            var webOrders = (await _dataContext.WebOrder.Where(x => x.AccountRef == accountRef).Select(x => x.OrderNumber).ToListAsync());
-            return (await _dataContext.BSMDespatchedSOPOrderVw.Where(x => webOrders.Contains(x.OrderNumber.ToString())).ToListAsync()).Where(x => x.DespatchDate.HasValue
+            var webOrderNumbers = (await _dataContext.WebOrder.Where(x => x.AccountRef == accountRef).Select(x => x.OrderNumber).ToListAsync());
+            return (await _dataContext.BSMDespatchedSOPOrderVw.Where(x => webOrderNumbers.Contains(x.OrderNumber.ToString())).ToListAsync()).Where(x => x.DespatchDate.HasValue
             ).Select(x => new WebOrderDespatcheNoteDTO()
             {
                 DespatchID = x.ID,
@@ -171,8 +163,8 @@ namespace Galvavio.Data.Core.BLL
 
             foreach (var sopOrder in sopOrdersResult)
             {
-                var orderId = sopOrder.OrderNumber.ToString().Trim();
-                if (webOrderIDDictionary.TryGetValue(orderId, out var webOrderId))
+                var orderNumber = sopOrder.OrderNumber.ToString().Trim();
+                if (webOrderIDDictionary.TryGetValue(orderNumber, out var webOrderId))
                 {
                     sopOrder.WebOrderID = webOrderId;
                 }

@@ -40,7 +40,6 @@ namespace Galvavio.Data.Core.BLL
             var existingItem = GetById(entity.ID);
             if (existingItem == null)
             {
-                existingItem = new BSMWebUser();
                 existingItem = entity;
                 return Insert(existingItem);
             }

@@ -32,7 +32,6 @@ namespace Galvavio.Data.Core.DAL
             {
                 if (_mapper == null)
                 {
-                    DraradorMappingProfile oProfile = new DraradorMappingProfile();
                     MapperConfiguration oConfig = new MapperConfiguration(cfg => cfg.AddProfile(new DraradorMappingProfile()));
                     _mapper = new Mapper(oConfig);
                 }

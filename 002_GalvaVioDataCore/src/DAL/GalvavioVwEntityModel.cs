@@ -31,7 +31,6 @@ namespace Galvavio.Data.Core.DAL
             {
                 if (_mapper == null)
                 {
-                    DraradorMappingProfile myProfile = new DraradorMappingProfile();
                     var configuration = new MapperConfiguration(cfg => 
                     {
                         cfg.AddProfile<DraradorMappingProfile>();

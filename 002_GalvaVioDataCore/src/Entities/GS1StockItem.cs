@@ -98,7 +98,7 @@ namespace Galvavio.Data.Core.Entities
                 GS1Data gs1Data = GS1Details.FirstOrDefault(x => x.Code == "17");
                 if (gs1Data != null)
                 {
-                    DateTime ExpiryDate;
+                    DateTime expiryDate;
 
                     //Sometimes the Day value is set to 00 so set to correct day of the month.
                     if (gs1Data.Value.Substring(gs1Data.Value.Length - 2) == "00")
@@ -111,16 +111,16 @@ namespace Galvavio.Data.Core.Entities
                         //Use the DateTime object to get the number of days in the month.
                         String day = System.DateTime.DaysInMonth(Convert.ToInt32(year), Convert.ToInt32(month)).ToString();
 
-                        ExpiryDate = DateTime.ParseExact(year + month + day, "yyMMdd", CultureInfo.InvariantCulture);
+                        expiryDate = DateTime.ParseExact(year + month + day, "yyMMdd", CultureInfo.InvariantCulture);
                     }
                     else //Normal so process normally.
                     {
                         // InvariantCulture keeps the parse independent of the machine's regional
                         // settings.
-                        ExpiryDate = DateTime.ParseExact(gs1Data.Value, "yyMMdd", CultureInfo.InvariantCulture);
+                        expiryDate = DateTime.ParseExact(gs1Data.Value, "yyMMdd", CultureInfo.InvariantCulture);
                     }
 
-                    return ExpiryDate;
+                    return expiryDate;
                 }
                 else
                 {

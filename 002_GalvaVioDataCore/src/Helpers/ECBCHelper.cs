@@ -27,8 +27,8 @@ namespace Galvavio.Data.Core.Helpers
         static string EXPLot = "$$3";
 
         /// <summary>
-        /// Worked example: for "+EBCB" + "0123456789XY$$3261231L123Z", gtin is "0123456789", junk2
-        /// is "261231" and lot is "L123".
+        /// Worked example: for "+EBCB" + "0123456789XY$$3261231L123Z", gtin is "0123456789",
+        /// expiryDate is "261231" and lot is "L123".
         /// </summary>
         public static List<GS1Data> ParseList(string data, bool throwException, bool hasCheckSum)
         {
@@ -60,7 +60,7 @@ namespace Galvavio.Data.Core.Helpers
                     data = data.Substring(EXPLot.Length);
 
                     //Get Expiry
-                    string junk2 = data.Substring(0, 6);
+                    string expiryDate = data.Substring(0, 6);
                     // Expiry is exactly six characters. The lot is the rest of the data except its
                     // final character.
                     data = data.Substring(6);
@@ -87,7 +87,7 @@ namespace Galvavio.Data.Core.Helpers
                     detail = new GS1Data();
                     detail.Code = "17";
                     detail.Description = "Expiry Date";
-                    detail.Value = junk2;
+                    detail.Value = expiryDate;
                     detail.GS1Type = Galvavio.Common.Constants.GS1TypeEnum.ExpiryDate;
                     retData.Add(detail);
 

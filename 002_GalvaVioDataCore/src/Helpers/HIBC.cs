@@ -27,8 +27,8 @@ namespace Galvavio.Data.Core.Helpers
         static string EXPLot = "$$824";
 
         /// <summary>
-        /// Worked example: for "+E208" + "0123456789XY$$8242601L123Z", gtin is "0123456789", junk2
-        /// is "2601" and lot is "L123".
+        /// Worked example: for "+E208" + "0123456789XY$$8242601L123Z", gtin is "0123456789",
+        /// expiryDate is "2601" and lot is "L123".
         /// </summary>
         public static List<GS1Data> ParseList(string data, bool throwException, bool hasCheckSum)
         {
@@ -61,7 +61,7 @@ namespace Galvavio.Data.Core.Helpers
                         data = data.Substring(EXPLot.Length);
 
                         //Get Date
-                        string junk2 = data.Substring(0, 4);
+                        string expiryDate = data.Substring(0, 4);
                         // Expiry is always the next four characters, kept as text without date
                         // checks. The lot is whatever remains, minus its last character.
                         data = data.Substring(4);
@@ -88,7 +88,7 @@ namespace Galvavio.Data.Core.Helpers
                         detail = new GS1Data();
                         detail.Code = "17";
                         detail.Description = "Expiry Date";
-                        detail.Value = junk2;
+                        detail.Value = expiryDate;
                         detail.GS1Type = Galvavio.Common.Constants.GS1TypeEnum.ExpiryDate;
                         retData.Add(detail);
 

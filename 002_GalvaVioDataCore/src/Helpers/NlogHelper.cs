@@ -35,15 +35,15 @@ namespace Galvavio.Data.Core.Helpers {
             var fileTarget = new FileTarget();
 
             config.AddTarget("file", fileTarget);
-            string fileName = GetLoggerFilePath();
+            string logFolder = GetLoggerFilePath();
 
             // When the path setting cannot be read, no configuration is assigned, and the logger
             // then runs on whatever NLog configuration is already in place.
-            if (fileName == null)
+            if (logFolder == null)
                 return;
 
             // Writes one file per day, named by date, inside the configured folder.
-            fileTarget.FileName = Path.Combine(fileName, "${shortdate}.log");
+            fileTarget.FileName = Path.Combine(logFolder, "${shortdate}.log");
             fileTarget.Layout =
                 "${date:format=HH\\:mm\\:ss} ${message} ${exception:format=tostring}";
             // Caps archived log files at 30.
@@ -64,7 +64,6 @@ namespace Galvavio.Data.Core.Helpers {
             try
             {               
                 _logFolder = DataSettings.LoggerPath.Path;
-                string file = Path.GetFileName(_logFolder);
                 return Path.Combine(_logFolder);
             }
             catch

@@ -134,10 +134,10 @@ namespace Galvavio.Data.Core.Helpers
 
                     if (addId != null)
                     {
-                        Stock my = await GetStockItemFromBarcodeAsync(addId.Value.ToString(), false);
-                        if (my != null)
+                        Stock addIdStockItem = await GetStockItemFromBarcodeAsync(addId.Value.ToString(), false);
+                        if (addIdStockItem != null)
                         {
-                            retData.StockItem = my;
+                            retData.StockItem = addIdStockItem;
                             retData.GTIN = addId.Value.ToString();
                         }
                        

@@ -38,7 +38,6 @@ namespace Galvavio.Data.Core.Mappings
             CreateMap<CustomerDeliveryAddress, CustomerDeliveryAddressDTO>().ReverseMap();
             CreateMap<CustomerTransactions, CustomerTransactionDTO>().ReverseMap();
             CreateMap<SOPOrder, SalesOrderDTO>().ReverseMap();
-            CreateMap<SOPOrder, SalesOrderDTO>().ReverseMap();
             CreateMap<Invoice, InvoiceDTO>().ReverseMap();
             CreateMap<InvoiceItem, InvoiceItemDTO>().ReverseMap();
             CreateMap<WebOrder, WebOrderDTO>().ReverseMap();

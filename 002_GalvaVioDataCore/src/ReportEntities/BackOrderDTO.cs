@@ -69,12 +69,12 @@ namespace Galvavio.Data.Core.ReportEntities
         /// </summary>
         public BackOrderDTO SetHeader(BSMBackOrdersVw header)
         {
-            var cfg = new MapperConfiguration(cfg =>
+            var config = new MapperConfiguration(cfg =>
             {
                 cfg.CreateMap<BSMBackOrdersVw, BackOrderDTO>();
             });
 
-            IMapper iMapper = cfg.CreateMapper();
+            IMapper iMapper = config.CreateMapper();
             return iMapper.Map<BackOrderDTO>(header);
         }
     }

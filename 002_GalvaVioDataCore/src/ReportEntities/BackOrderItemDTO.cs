@@ -48,12 +48,12 @@ namespace Galvavio.Data.Core.ReportEntities
         /// </summary>
         public BackOrderItemDTO SetHeader(SOPItem header)
         {
-            var cfg = new MapperConfiguration(cfg =>
+            var config = new MapperConfiguration(cfg =>
             {
                 cfg.CreateMap<SOPItem, BackOrderItemDTO>();
             });
 
-            IMapper iMapper = cfg.CreateMapper();
+            IMapper iMapper = config.CreateMapper();
             return iMapper.Map<BackOrderItemDTO>(header);
         }
     }

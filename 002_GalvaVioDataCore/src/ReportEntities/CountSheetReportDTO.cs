@@ -68,12 +68,12 @@ namespace Galvavio.Data.Core.ReportEntities
         /// </summary>
         public CountSheetReportDTO SetHeader(BSMStockVw stock)
         {
-            var cfg = new MapperConfiguration(cfg =>
+            var config = new MapperConfiguration(cfg =>
             {
                 cfg.CreateMap<BSMStockVw, CountSheetReportDTO>();
             });
 
-            IMapper iMapper = cfg.CreateMapper();
+            IMapper iMapper = config.CreateMapper();
             return iMapper.Map<CountSheetReportDTO>(stock);
         }
 
@@ -83,12 +83,12 @@ namespace Galvavio.Data.Core.ReportEntities
         /// </summary>
         public CountSheetReportDTO SetHeaderStockCount(BSMNonCountedStockTakeVw stock)
         {
-            var cfg = new MapperConfiguration(cfg =>
+            var config = new MapperConfiguration(cfg =>
             {
                 cfg.CreateMap<BSMNonCountedStockTakeVw, CountSheetReportDTO>();
             });
 
-            IMapper iMapper = cfg.CreateMapper();
+            IMapper iMapper = config.CreateMapper();
             return iMapper.Map<CountSheetReportDTO>(stock);
         }
     }

@@ -51,12 +51,12 @@ namespace Galvavio.Data.Core.ReportEntities
         /// </summary>
         public GRNNotificationBackOrderLinesDTO SetHeader(SOPItem header)
         {
-            var cfg = new MapperConfiguration(cfg =>
+            var config = new MapperConfiguration(cfg =>
             {
                 cfg.CreateMap<SOPItem, GRNNotificationBackOrderLinesDTO>();
             });
 
-            IMapper iMapper = cfg.CreateMapper();
+            IMapper iMapper = config.CreateMapper();
             return iMapper.Map<GRNNotificationBackOrderLinesDTO>(header);
         }
     }

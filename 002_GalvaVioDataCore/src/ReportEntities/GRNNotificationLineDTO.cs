@@ -40,12 +40,12 @@ namespace Galvavio.Data.Core.ReportEntities
         /// </summary>
         public GRNNotificationLineDTO SetHeader(GRNDetailDTO header)
         {
-            var cfg = new MapperConfiguration(cfg =>
+            var config = new MapperConfiguration(cfg =>
             {
                 cfg.CreateMap<GRNDetailDTO, GRNNotificationLineDTO>();
             });
 
-            IMapper iMapper = cfg.CreateMapper();
+            IMapper iMapper = config.CreateMapper();
             return iMapper.Map<GRNNotificationLineDTO>(header);
         }
     }

@@ -60,12 +60,12 @@ namespace Galvavio.Data.Core.ReportEntities
         /// </summary>
         public PrintListReportDTO SetWarehouseViewHeader(BSMWarehouseStockVw warehouse)
         {
-            var cfg = new MapperConfiguration(cfg =>
+            var config = new MapperConfiguration(cfg =>
             {
                 cfg.CreateMap<BSMWarehouseStockVw, PrintListReportDTO>();
             });
 
-            IMapper iMapper = cfg.CreateMapper();
+            IMapper iMapper = config.CreateMapper();
             return iMapper.Map<PrintListReportDTO>(warehouse);
         }
     }

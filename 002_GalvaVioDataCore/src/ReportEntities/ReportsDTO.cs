@@ -601,9 +601,7 @@ namespace Galvavio.Data.Core.ReportEntities
             });
             Mapper mapper = new Mapper(mappingConfiguration);
             // Returns a new object; this instance is untouched.
-            DespatchTransactionReportDTO stockReport = mapper.Map<DespatchTransactionReportDTO>(tran);
-
-            return stockReport;
+            return mapper.Map<DespatchTransactionReportDTO>(tran);
         }
 
         /// <summary>
@@ -622,9 +620,7 @@ namespace Galvavio.Data.Core.ReportEntities
             Mapper mapper = new Mapper(mappingConfiguration);
             // The result is a new object that does not merge with an object from SetTransaction.
             // Combining a transaction and its order line needs the caller to copy fields across.
-            DespatchTransactionReportDTO stockReport = mapper.Map<DespatchTransactionReportDTO>(tran);
-
-            return stockReport;
+            return mapper.Map<DespatchTransactionReportDTO>(tran);
         }
     }
 }

@@ -200,8 +200,8 @@ namespace GalvaVio.Core.BLL
         /// </summary>
         public async Task<bool> CheckUniqueID(string uniqueID)
         {
-            var exists = await _dataContext.BSMWarehousePallet.Where(x => x.UniqueID == uniqueID && x.Deleted == false).FirstOrDefaultAsync();
-            if (exists != null)
+            var pallet = await _dataContext.BSMWarehousePallet.Where(x => x.UniqueID == uniqueID && x.Deleted == false).FirstOrDefaultAsync();
+            if (pallet != null)
             {
                 return true;
             }
@@ -312,10 +312,10 @@ namespace GalvaVio.Core.BLL
             {
                 try
                 {
-                    var bin = _dataContext.BSMWarehouseBinStock.Where(x => x.BSMWarehouseBinID == location.ID && x.Deleted == false).FirstOrDefault();
-                    if (bin != null)
+                    var binStock = _dataContext.BSMWarehouseBinStock.Where(x => x.BSMWarehouseBinID == location.ID && x.Deleted == false).FirstOrDefault();
+                    if (binStock != null)
                     {
-                        entity = await _dataContext.BSMWarehousePallet.ProjectTo<WarehousePalletDTO>(mapper.ConfigurationProvider).FirstOrDefaultAsync(x => x.ID == bin.BSMPalletID && x.Deleted == false);
+                        entity = await _dataContext.BSMWarehousePallet.ProjectTo<WarehousePalletDTO>(mapper.ConfigurationProvider).FirstOrDefaultAsync(x => x.ID == binStock.BSMPalletID && x.Deleted == false);
                         // If the pallet is deleted the query returns null and this line throws;
                         // the catch turns that into a null result.
                         entity.LocationName = location.BinLocationName;
@@ -338,15 +338,15 @@ namespace GalvaVio.Core.BLL
             WarehousePalletDTO entity = null;
             // Only live bin stock counts, so a pallet with no active bin returns null even if it
             // exists.
-            var bin = _dataContext.BSMWarehouseBinStock.Where(x => x.BSMPalletID == ID && x.Deleted == false).FirstOrDefault();
-            if (bin != null)
+            var binStock = _dataContext.BSMWarehouseBinStock.Where(x => x.BSMPalletID == ID && x.Deleted == false).FirstOrDefault();
+            if (binStock != null)
             {
                 try
                 {
-                    entity = await _dataContext.BSMWarehousePallet.ProjectTo<WarehousePalletDTO>(mapper.ConfigurationProvider).FirstOrDefaultAsync(x => x.ID == bin.BSMPalletID && x.Deleted == false);
+                    entity = await _dataContext.BSMWarehousePallet.ProjectTo<WarehousePalletDTO>(mapper.ConfigurationProvider).FirstOrDefaultAsync(x => x.ID == binStock.BSMPalletID && x.Deleted == false);
                     // Adds the bin ID, which the pallet entity itself does not carry; a null
                     // pallet here ends in the catch and returns null.
-                    entity.BSMWarehouseBinID = bin.BSMWarehouseBinID;
+                    entity.BSMWarehouseBinID = binStock.BSMWarehouseBinID;
                 }
                 catch (Exception ex)
                 {
@@ -367,13 +367,13 @@ namespace GalvaVio.Core.BLL
             });
             var mapper = new Mapper(config);
             WarehousePalletDTO entity = null;
-            var bin = _dataContext.BSMWarehouseBinStock.Where(x => x.BSMWarehouseBinID == binID && x.Deleted == false).FirstOrDefault();
-            if (bin != null)
+            var binStock = _dataContext.BSMWarehouseBinStock.Where(x => x.BSMWarehouseBinID == binID && x.Deleted == false).FirstOrDefault();
+            if (binStock != null)
             {
                 try
                 {
-                    entity = await _dataContext.BSMWarehousePallet.ProjectTo<WarehousePalletDTO>(mapper.ConfigurationProvider).FirstOrDefaultAsync(x => x.ID == bin.BSMPalletID && x.Deleted == false);
-                    entity.BSMWarehouseBinID = bin.BSMWarehouseBinID;
+                    entity = await _dataContext.BSMWarehousePallet.ProjectTo<WarehousePalletDTO>(mapper.ConfigurationProvider).FirstOrDefaultAsync(x => x.ID == binStock.BSMPalletID && x.Deleted == false);
+                    entity.BSMWarehouseBinID = binStock.BSMWarehouseBinID;
                 }
                 catch (Exception ex)
                 {
