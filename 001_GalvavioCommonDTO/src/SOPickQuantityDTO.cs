@@ -19,7 +19,7 @@ namespace Galvavio.Common.DTO
             {
                 // Leading zeros are stripped so "000123" and "123" compare equal. "000" becomes an
                 // empty string, and a null value throws NullReferenceException.
-                this._documentNumber = value.TrimStart(new char[] { '0' }); ;
+                this._documentNumber = value.TrimStart(new char[] { '0' });
             }
         }
         public string CustomerAccount { get; set; }
