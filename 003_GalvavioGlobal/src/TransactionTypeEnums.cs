@@ -18,18 +18,17 @@ namespace Galvavio.Global
         /// </summary>
         public static List<TransactionType> GetTransactionTypes()
         {
-            var Types = Enum.GetValues(typeof(TransactionTypes));
-            var TransactionTypes = new List<TransactionType>();
+            var values = Enum.GetValues(typeof(TransactionTypes));
+            var transactionTypes = new List<TransactionType>();
 
             // Enum.GetValues yields both enums' boxed values; the cast to int works because
             // TransactionTypes is int-backed.
-            foreach (var Type in Types)
+            foreach (var value in values)
             {
-                var t = new TransactionType() { ID = (int)Type, Description = Type.ToString().Replace('_', ' ') };            
-                TransactionTypes.Add(t);
+                transactionTypes.Add(new TransactionType() { ID = (int)value, Description = value.ToString().Replace('_', ' ') });
             }
 
-            return TransactionTypes;
+            return transactionTypes;
         }
 
         public enum SOPTypes
