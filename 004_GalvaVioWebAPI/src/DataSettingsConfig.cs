@@ -17,7 +17,7 @@ namespace GalvaVio.WebAPI
             {
                 // Parsed untyped, so each top-level entry arrives as a property with Name and
                 // Value, and values convert to the target member types when assigned.
-                dynamic json = JsonConvert.DeserializeObject(reader.ReadToEnd().ToString());
+                dynamic json = JsonConvert.DeserializeObject(reader.ReadToEnd());
 
                 // Top-level names are compared case-sensitively. A section absent from the file
                 // leaves its DataSettings member as it was before this call.
@@ -112,11 +112,11 @@ namespace GalvaVio.WebAPI
                     {
                         DataSettings.LoggerPath = new LoggerPath();
 
-                        foreach (var email in jObject.Value)
+                        foreach (var loggerPath in jObject.Value)
                         {
-                            if (email.Name == "Path")
+                            if (loggerPath.Name == "Path")
                             {
-                                DataSettings.LoggerPath.Path = email.Value;
+                                DataSettings.LoggerPath.Path = loggerPath.Value;
                                 continue;
                             }
                         }

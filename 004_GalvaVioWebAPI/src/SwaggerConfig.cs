@@ -15,8 +15,6 @@ namespace GalvaVio.WebAPI
         public static void Register()
         {
           
-            var assembly = typeof(SwaggerConfig).Assembly;
-
             GlobalConfiguration.Configuration
                 .EnableSwagger(c =>
                     {

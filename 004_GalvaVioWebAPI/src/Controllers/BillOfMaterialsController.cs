@@ -54,8 +54,8 @@ namespace GalvaVio.WebAPI.Controllers
         {
             try
             {
-                List<string> fileNames = await new BillOfMaterialsBLL().InsertDetectedWords(detected);
-                return Ok(fileNames);
+                List<string> savedWords = await new BillOfMaterialsBLL().InsertDetectedWords(detected);
+                return Ok(savedWords);
             }
             catch (Exception e)
             {

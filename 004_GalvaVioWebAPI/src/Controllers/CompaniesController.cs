@@ -26,8 +26,8 @@ namespace GalvaVio.WebAPI.Controllers
             try
             {
                 CompanyBLL bll = new CompanyBLL();
-                List<Company> cd = await bll.GetCompanies();
-                return Ok(cd);
+                List<Company> companies = await bll.GetCompanies();
+                return Ok(companies);
             }
             catch (Exception ex)
             {
@@ -44,8 +44,8 @@ namespace GalvaVio.WebAPI.Controllers
             try
             {
                 CompanyBLL bll = new CompanyBLL();
-                Company cd = await bll.GetCurrentCompany();
-                return Ok(cd);
+                Company company = await bll.GetCurrentCompany();
+                return Ok(company);
             }
             catch (Exception ex)
             {

@@ -148,11 +148,11 @@ namespace GalvaVio.WebAPI.Controllers
         {
             try
             {
-                List<BSMDespatchedSOPOrder> List;
+                List<BSMDespatchedSOPOrder> list;
 
-                List = await new BSMDespatchedSOPOrderBLL().GetListAll();
+                list = await new BSMDespatchedSOPOrderBLL().GetListAll();
 
-                return Ok(List);
+                return Ok(list);
             }
             catch (Exception ex)
             {

@@ -1,7 +1,7 @@
 using Galvavio.Data.Core.BLL;
 using Galvavio.Data.Core.DAL;
 using Galvavio.Data.Core.Helpers;
-using EvroRiaNLog;
+using NLog;
 using System.Net.Http;
 using System.Web.Http;
 

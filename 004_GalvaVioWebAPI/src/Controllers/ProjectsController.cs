@@ -1,7 +1,7 @@
 using Galvavio.Data.Core.BLL;
 using Galvavio.Data.Core.DAL;
 using Galvavio.Data.Core.Helpers;
-using EvroRiaNLog;
+using NLog;
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -20,8 +20,8 @@ namespace GalvaVio.WebAPI.Controllers
             try
             {
                 ProjectBLL bll = new ProjectBLL();
-                List<Project> si = await bll.GetListAll();
-                return Ok(si);
+                List<Project> projects = await bll.GetListAll();
+                return Ok(projects);
             }
             catch (Exception ex)
             {
@@ -37,8 +37,8 @@ namespace GalvaVio.WebAPI.Controllers
             try
             {
                 ProjectCostCodeBLL bll = new ProjectCostCodeBLL();
-                List<ProjectCostCode> si = await bll.GetListAll();
-                return Ok(si);
+                List<ProjectCostCode> costCodes = await bll.GetListAll();
+                return Ok(costCodes);
             }
             catch (Exception ex)
             {
@@ -54,8 +54,8 @@ namespace GalvaVio.WebAPI.Controllers
             try
             {
                 ProjectResourceBLL bll = new ProjectResourceBLL();
-                List<ProjectResource> si = await bll.GetListAll();
-                return Ok(si);
+                List<ProjectResource> resources = await bll.GetListAll();
+                return Ok(resources);
             }
             catch (Exception ex)
             {
@@ -71,8 +71,8 @@ namespace GalvaVio.WebAPI.Controllers
             try
             {
                 ZProjectBLL bll = new ZProjectBLL();
-                List<zProject> si = await bll.GetListAll();
-                return Ok(si);
+                List<zProject> zProjects = await bll.GetListAll();
+                return Ok(zProjects);
             }
             catch (Exception ex)
             {
@@ -88,8 +88,8 @@ namespace GalvaVio.WebAPI.Controllers
             try
             {
                 ZProjectCostCodeBLL bll = new ZProjectCostCodeBLL();
-                List<zProjectCostCode> si = await bll.GetListAll();
-                return Ok(si);
+                List<zProjectCostCode> zCostCodes = await bll.GetListAll();
+                return Ok(zCostCodes);
             }
             catch (Exception ex)
             {
@@ -105,8 +105,8 @@ namespace GalvaVio.WebAPI.Controllers
             try
             {
                 ZProjectResourceBLL bll = new ZProjectResourceBLL();
-                List<zProjectResource> si = await bll.GetListAll();
-                return Ok(si);
+                List<zProjectResource> zResources = await bll.GetListAll();
+                return Ok(zResources);
             }
             catch (Exception ex)
             {
@@ -169,8 +169,8 @@ namespace GalvaVio.WebAPI.Controllers
             try
             {
                 BSMShiftBLL bll = new BSMShiftBLL();
-                List<BSMShiftVw> si = await bll.GetVwListAll();
-                return Ok(si);
+                List<BSMShiftVw> shifts = await bll.GetVwListAll();
+                return Ok(shifts);
             }
             catch (Exception ex)
             {

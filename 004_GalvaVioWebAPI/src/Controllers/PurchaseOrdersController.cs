@@ -2,7 +2,7 @@ using Galvavio.Common.DTO;
 using Galvavio.Data.Core.BLL;
 using Galvavio.Data.Core.DAL;
 using Galvavio.Data.Core.Helpers;
-using EvroRiaNLog;
+using NLog;
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -53,13 +53,13 @@ namespace GalvaVio.WebAPI.Controllers
         {
             try
             {
-                List<BSMOutstandingPODetailsVw> pOPOrder = await new BSMOutstandingPODetailsBLL().GetOutstandingPOPItemsByOrder(purchaseOrderId);
-                if (pOPOrder == null)
+                List<BSMOutstandingPODetailsVw> pOPItems = await new BSMOutstandingPODetailsBLL().GetOutstandingPOPItemsByOrder(purchaseOrderId);
+                if (pOPItems == null)
                 {
                     return NotFound();
                 }
 
-                return Ok(pOPOrder);
+                return Ok(pOPItems);
             }
             catch (Exception ex)
             {
@@ -162,14 +162,14 @@ namespace GalvaVio.WebAPI.Controllers
         {
             try
             {
-                List<GRNDetailDTO> gRNSummaryDTOs = await new POPOrderBLL().GetGRNDetail(grnNumber);
+                List<GRNDetailDTO> gRNDetailDTOs = await new POPOrderBLL().GetGRNDetail(grnNumber);
 
-                if (gRNSummaryDTOs == null)
+                if (gRNDetailDTOs == null)
                 {
                     return NotFound();
                 }
 
-                return Ok(gRNSummaryDTOs);
+                return Ok(gRNDetailDTOs);
             }
             catch (Exception ex)
             {
@@ -217,14 +217,14 @@ namespace GalvaVio.WebAPI.Controllers
         {
             try
             {
-                BSMOutstandingPOsVw purchaseOrders = await new POPOrderBLL().GetPurchaseOrderFromBarcodeAsync(barcode);
+                BSMOutstandingPOsVw purchaseOrder = await new POPOrderBLL().GetPurchaseOrderFromBarcodeAsync(barcode);
 
-                if (purchaseOrders == null)
+                if (purchaseOrder == null)
                 {
                     return NotFound();
                 }
 
-                return Ok(purchaseOrders);
+                return Ok(purchaseOrder);
             }
             catch (Exception ex)
             {
@@ -326,8 +326,8 @@ namespace GalvaVio.WebAPI.Controllers
         {
             try
             {
-                List<BSMOutstandingPOsVw> pOPOrder = await new POPOrderBLL().GetOutstandingPurchaseOrders();
-                return Ok(pOPOrder);
+                List<BSMOutstandingPOsVw> bSMOutstandingPOsVws = await new POPOrderBLL().GetOutstandingPurchaseOrders();
+                return Ok(bSMOutstandingPOsVws);
             }
             catch (Exception ex)
             {

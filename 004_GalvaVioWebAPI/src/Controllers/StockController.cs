@@ -76,7 +76,7 @@ namespace GalvaVio.WebAPI.Controllers
         {
             try
             {
-                var itemsOnPage = await new StockBLL().GetStockSearchList(searchMode, filterString, pageNumber, pageSize,
+                var matchingItems = await new StockBLL().GetStockSearchList(searchMode, filterString, pageNumber, pageSize,
                     supplierRef);
 
                 StockQueryParams stockQueryParams = new StockQueryParams()
@@ -87,8 +87,8 @@ namespace GalvaVio.WebAPI.Controllers
                     SupplierRef = supplierRef
                 };
 
-                var pagedList = await itemsOnPage.ToPagedListAsync(stockQueryParams);
-                if (itemsOnPage == null)
+                var pagedList = await matchingItems.ToPagedListAsync(stockQueryParams);
+                if (matchingItems == null)
                 {
                     return NotFound();
                 }
@@ -108,7 +108,7 @@ namespace GalvaVio.WebAPI.Controllers
         {
             try
             {
-                var itemsOnPage = await new StockBLL().GetStockSearchList(searchMode, filterString, pageNumber, pageSize,
+                var matchingItems = await new StockBLL().GetStockSearchList(searchMode, filterString, pageNumber, pageSize,
                     supplierRef);
 
                 StockQueryParams stockQueryParams = new StockQueryParams()
@@ -119,8 +119,8 @@ namespace GalvaVio.WebAPI.Controllers
                     SupplierRef = supplierRef
                 };
 
-                var pagedList = await itemsOnPage.ToPagedListAsync(stockQueryParams);
-                if (itemsOnPage == null)
+                var pagedList = await matchingItems.ToPagedListAsync(stockQueryParams);
+                if (matchingItems == null)
                 {
                     return NotFound();
                 }

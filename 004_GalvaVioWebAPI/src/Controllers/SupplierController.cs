@@ -3,7 +3,7 @@ using Galvavio.Data.Core.BLL;
 using Galvavio.Data.Core.Helpers;
 using Galvavio.Data.Core.DAL;
 using System;
-using EvroRiaNLog;
+using NLog;
 using System.Collections.Generic;
 using System.Data.Entity.Infrastructure;
 using System.Net.Http;

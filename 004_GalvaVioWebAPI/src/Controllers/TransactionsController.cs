@@ -33,10 +33,9 @@ namespace GalvaVio.WebAPI.Controllers
         {
             try
             {
-                // The cast to EntityModel<BSMTransaction> is what selects the base Update of
-                // BSMTransactionBLL. That call is synchronous, so this action finishes before it
-                // first returns despite the async signature.
-                var result = ((EntityModel<BSMTransaction>)new BSMTransactionBLL()).Update(entity);
+                // BSMTransactionBLL.Update is synchronous, so this action finishes before it first
+                // returns despite the async signature.
+                var result = new BSMTransactionBLL().Update(entity);
                 return Ok(result);
             }
             catch (System.Data.Entity.Core.ObjectNotFoundException)
@@ -57,10 +56,9 @@ namespace GalvaVio.WebAPI.Controllers
         {
             try
             {
-                // This goes through the base EntityModel Insert, like Update above, and also runs
-                // synchronously. InsertUnconfirmed and InsertAsync are separate entry points that
-                // do not go through this path.
-                var result = ((EntityModel<BSMTransaction>)new BSMTransactionBLL()).Insert(entity);
+                // Like Update above, this runs synchronously. InsertUnconfirmed and InsertAsync are
+                // separate entry points that do not go through this path.
+                var result = new BSMTransactionBLL().Insert(entity);
                 return Ok(result);
             }
             catch (System.Data.Entity.Core.ObjectNotFoundException)
@@ -160,10 +158,10 @@ namespace GalvaVio.WebAPI.Controllers
 
                 // The arguments are passed as (stockid, batch), which is the reverse of the order
                 // in the route's parameter list.
-                BSMTransaction lines = await new TransactionBLL().GetTransactionAsync(stockid, batch);
+                BSMTransaction transaction = await new TransactionBLL().GetTransactionAsync(stockid, batch);
 
 
-                return Ok(lines);
+                return Ok(transaction);
             }
             catch (System.Data.Entity.Core.ObjectNotFoundException)
             {
@@ -1273,16 +1271,6 @@ namespace GalvaVio.WebAPI.Controllers
         {
             try
             {
-
-                // resultParameters is built but never used afterwards. Paging reaches the BLL only
-                // through the raw pageNumber and pageSize passed below.
-                var resultParameters = new GeneralQueryParams()
-                {
-                    PageSize = pageSize,
-                    PageNumber = pageNumber,
-                };
-
-
                 List<BSMAuditLogVw> Outcome;
 
                 // pageNumber and pageSize are passed through unchecked. Zero, negative or very
