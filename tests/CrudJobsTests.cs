@@ -8,8 +8,8 @@ using Xunit;
 namespace GalvaVio.Tests
 {
     /// <summary>
-    /// J70 and J71: the generic CRUD that DraradorBaseApiController gives its controllers on the
-    /// conventional route api/{controller}/{id}.
+    /// The generic CRUD that DraradorBaseApiController gives its controllers on the conventional
+    /// route api/{controller}/{id}.
     /// </summary>
     public class CrudJobsTests : IClassFixture<Db>
     {
@@ -18,7 +18,7 @@ namespace GalvaVio.Tests
         private static StringContent Json(object body) => new StringContent(JObject.FromObject(body).ToString(), Encoding.UTF8, "application/json");
 
         [DbFact]
-        public async Task J70MasterDataIsCreatedReadChangedAndDeleted()
+        public async Task MasterDataIsCreatedReadChangedAndDeleted()
         {
             var created = await Api.Read(await client.PostAsync("api/taxcodes", Json(new { TaxCode1 = "T1", Description = "Standard", TaxRate = 20.0, CompanyID = "1" })));
             await Api.Read(await client.PostAsync("api/taxcodes", Json(new { TaxCode1 = "T0", Description = "Zero", TaxRate = 0.0, CompanyID = "1" })));
@@ -40,7 +40,7 @@ namespace GalvaVio.Tests
         }
 
         [DbFact]
-        public async Task J70ValidateEntityRulesRejectABadBarcode()
+        public async Task ValidateEntityRulesRejectABadBarcode()
         {
             var response = await client.PostAsync("api/barcodes", Json(new { Barcode1 = " ", StockID = 0, StockCode = "BOLT", Multiplier = 1 }));
 
@@ -54,7 +54,7 @@ namespace GalvaVio.Tests
         }
 
         [DbFact]
-        public async Task J71OperationalRowsAreCreatedReadAndChanged()
+        public async Task OperationalRowsAreCreatedReadAndChanged()
         {
             var bin = (JObject)await Api.Read(await client.PostAsync("api/bin", Json(new { BSMWarehouseRackID = 1, BinLocationName = "A-01", BinLevel = 1, BinSpace = 1, BinColumn = 1, ScanCode = "A01" })));
             bin["ScanCode"] = "A01X";

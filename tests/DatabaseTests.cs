@@ -34,7 +34,7 @@ namespace GalvaVio.Tests
         }
 
         [DbFact]
-        public async Task J15BackOrderLinesOfAStockCodeComeFromGivenSqlWithASqlParameter()
+        public async Task BackOrderLinesOfAStockCodeComeFromGivenSqlWithASqlParameter()
         {
             db.Exec("INSERT INTO SOPOrder (OrderNumber, AccountRef, Deleted) VALUES (1, 'A1', 0), (2, 'B2', 0)");
             db.Exec(@"INSERT INTO SOPItem (OrderNumber, StockCode, QtyOrder, QtyAllocated, QtyDespatch, QtyDelivered, Deleted, UnitSellingPrice, LineTotal)

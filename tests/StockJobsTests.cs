@@ -11,7 +11,9 @@ using Xunit;
 namespace GalvaVio.Tests
 {
     /// <summary>
-    /// Jobs J07-J14, J16, J17, J26 and J27 over the in-memory server, on one seeded database.
+    /// Scans, barcodes and labels, item look-up, the stock list, stock figures and allocations,
+    /// locations, stock takes, kits and project issues over the in-memory server, on one seeded
+    /// database.
     /// </summary>
     public class StockJobsTests : IClassFixture<Db>
     {
@@ -86,7 +88,7 @@ namespace GalvaVio.Tests
         private Task<HttpResponseMessage> Send(HttpMethod method, string url, object body) => client.SendJson(method, url, body);
 
         [DbFact]
-        public async Task J07AScanFindsItsItemByBarcodeOrGs1Gtin()
+        public async Task AScanFindsItsItemByBarcodeOrGs1Gtin()
         {
             var plain = await Get("api/stock/barcode?code=5012345678900&inputType=Linear");
             var gs1 = await Get("api/stock/barcode?code=" + Uri.EscapeDataString("]C1" + "0109501101530003" + "10LOT7") + "&inputType=Linear");
@@ -99,7 +101,7 @@ namespace GalvaVio.Tests
         }
 
         [DbFact]
-        public async Task J08BarcodeRecordsAreFoundByTextIdAndStockSkippingDeletedOnes()
+        public async Task BarcodeRecordsAreFoundByTextIdAndStockSkippingDeletedOnes()
         {
             Assert.Equal(2L, (long)(await Get("api/barcodes/GetByBarcode?barcode=09501101530003"))["StockID"]);
             Assert.Equal("OLD1", (string)(await Get("api/barcodes/GetByBarcodeID?barcodeID=3"))["Barcode1"]);
@@ -109,7 +111,7 @@ namespace GalvaVio.Tests
         }
 
         [DbFact]
-        public async Task J09ANewBarcodeTakesTheNextFreeNumberAndIsSaved()
+        public async Task ANewBarcodeTakesTheNextFreeNumberAndIsSaved()
         {
             Row("Barcode", "ID, Barcode, StockID, StockCode", 4, "101", 3, "KIT");
 
@@ -122,7 +124,7 @@ namespace GalvaVio.Tests
         }
 
         [DbFact]
-        public async Task J10AQueuedLabelIsListedWithItsItemAndALabelPrintIsRecorded()
+        public async Task AQueuedLabelIsListedWithItsItemAndALabelPrintIsRecorded()
         {
             var queued = JToken.Parse(await (await Send(HttpMethod.Post, "api/barcodes/InsertPrintQueue", new { BarcodeID = 1, Quantity = 3 })).Content.ReadAsStringAsync());
             var printed = await Send(HttpMethod.Post, "api/stock/PrintStockLabel", new { StockID = 2, Quantity = 6, UserID = 1 });
@@ -134,7 +136,7 @@ namespace GalvaVio.Tests
         }
 
         [DbFact]
-        public async Task J11AnItemIsFoundByIdAndByStockCode()
+        public async Task AnItemIsFoundByIdAndByStockCode()
         {
             Assert.Equal("Hex bolt", (string)(await Get("api/stock/GetByID?id=1"))["Description"]);
             Assert.Equal(2L, (long)(await Get("api/stock/stockcode?stockCode=NUT"))["ID"]);
@@ -142,7 +144,7 @@ namespace GalvaVio.Tests
         }
 
         [DbFact]
-        public async Task J12TheStockListIsPagedAndSearchedByCodeDescriptionAndSupplier()
+        public async Task TheStockListIsPagedAndSearchedByCodeDescriptionAndSupplier()
         {
             var page = await Get("api/stock/GetList?searchMode=Description&filterString=hex&pageNumber=1&pageSize=1&supplierRef=");
             var bySupplier = await Get("api/stock/GetCompactList?searchMode=StockCode&filterString=&pageNumber=1&pageSize=10&supplierRef=SUP1");
@@ -156,7 +158,7 @@ namespace GalvaVio.Tests
         }
 
         [DbFact]
-        public async Task J13AnItemsStockFiguresAndHistoryAreShown()
+        public async Task AnItemsStockFiguresAndHistoryAreShown()
         {
             var details = await Get("itemdetails?itemId=1&warehouseId=1");
 
@@ -167,7 +169,7 @@ namespace GalvaVio.Tests
         }
 
         [DbFact]
-        public async Task J14AllocationsAndOrdersOfAnItemComeFromSalesPurchaseAndManualSources()
+        public async Task AllocationsAndOrdersOfAnItemComeFromSalesPurchaseAndManualSources()
         {
             Row("SOPItem", "ID, OrderNumber, StockCode, QtyOrder, QtyAllocated, QtyDelivered", 2, 3, "NUT", 6, 1, 2);
             var allocations = await Get("api/salesorders/GetAllocationLinesByItemId?itemId=1");
@@ -181,7 +183,7 @@ namespace GalvaVio.Tests
         }
 
         [DbFact]
-        public async Task J16StockIsMovedToAFreeLocationAndListedThere()
+        public async Task StockIsMovedToAFreeLocationAndListedThere()
         {
             Row("Stock", "ID, StockCode, Description, Location", 4, "WASHER", "Washer", "C1");
 
@@ -194,7 +196,7 @@ namespace GalvaVio.Tests
         }
 
         [DbFact]
-        public async Task J17ACountedItemLeavesTheNonCountedListAndIsRecountedByAnotherUser()
+        public async Task ACountedItemLeavesTheNonCountedListAndIsRecountedByAnotherUser()
         {
             var notCounted = (await Get("api/stock/GetBSMNonCountedStockTakeVw")).Select(x => (string)x["StockCode"]).ToList();
             var recount = await Send(HttpMethod.Put, "api/transactions/UpdateStockTake", new
@@ -213,7 +215,7 @@ namespace GalvaVio.Tests
         }
 
         [DbFact]
-        public async Task J26AKitsComponentsGiveItsBuildPotentialAndNeeds()
+        public async Task AKitsComponentsGiveItsBuildPotentialAndNeeds()
         {
             Assert.True((bool)await Get("api/stock/CheckStockIsFinishedItem?stockCode=KIT"));
             Assert.Equal(5.0, (double)await Get("api/billofmaterials/GetFinishedItemPotential?batchRef=B1&stockCode=KIT"));
@@ -222,7 +224,7 @@ namespace GalvaVio.Tests
         }
 
         [DbFact]
-        public async Task J27StockIsIssuedToAProjectFromFreeStockPlusItsAllocations()
+        public async Task StockIsIssuedToAProjectFromFreeStockPlusItsAllocations()
         {
             Assert.True((bool)await Get("api/stock/CanIssueStock?stockCode=BOLT&projectId=1&costCodeId=1&quantity=12"));
             Assert.False((bool)await Get("api/stock/CanIssueStock?stockCode=BOLT&projectId=&costCodeId=&quantity=12"));

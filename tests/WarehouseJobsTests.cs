@@ -10,8 +10,8 @@ using Xunit;
 namespace GalvaVio.Tests
 {
     /// <summary>
-    /// Jobs J50-J57: warehouse layout, bins, bin stock, pallets, activity history and storage
-    /// billing; one test per job, then the rules and error paths they rest on.
+    /// Warehouse layout, bins, bin stock, pallets, activity history and storage billing, then the
+    /// rules and error paths they rest on.
     /// </summary>
     public class WarehouseJobsTests : IClassFixture<Db>
     {
@@ -60,7 +60,7 @@ namespace GalvaVio.Tests
         }
 
         [DbFact]
-        public async Task J50AWarehouseWithARackAndBinsIsDefinedAndListed()
+        public async Task AWarehouseWithARackAndBinsIsDefinedAndListed()
         {
             var warehouse = await Post("api/bins/UpdateWarehouse", new { Warehouse = "North" });
             var rack = await Post("api/bins/UpdateRack", new { BSMWarehouseID = (long)warehouse["ID"], Code = "N1", Levels = 2, Spaces = 1, Columns = 1 });
@@ -76,7 +76,7 @@ namespace GalvaVio.Tests
         }
 
         [DbFact]
-        public async Task J51ABinIsFoundByLocationIdAndRackPosition()
+        public async Task ABinIsFoundByLocationIdAndRackPosition()
         {
             db.Exec("INSERT OR IGNORE INTO BSMWarehouseBinStock (ID, StockID, BSMWarehouseBinID, StockCode, Quantity, Deleted) VALUES (51, 1, 5, 'BOLT', 4, 0), (52, 2, 6, 'NUT', 8, 0)");
 
@@ -89,7 +89,7 @@ namespace GalvaVio.Tests
         }
 
         [DbFact]
-        public async Task J52ABinShowsItsStockAndAnItemShowsItsBins()
+        public async Task ABinShowsItsStockAndAnItemShowsItsBins()
         {
             var bolt = await Put("api/bins/UpdateBinStock", new { StockID = 1, BSMWarehouseBinID = 3, StockCode = "BOLT", Quantity = 7 });
             await Put("api/bins/UpdateBinStock", new { StockID = 2, BSMWarehouseBinID = 3, StockCode = "NUT", Quantity = 9 });
@@ -103,7 +103,7 @@ namespace GalvaVio.Tests
         }
 
         [DbFact]
-        public async Task J53PalletsArePutAwayMovedAndBookedOut()
+        public async Task PalletsArePutAwayMovedAndBookedOut()
         {
             Assert.False((bool)await Get("api/pallet/CheckUniqueID?uniqueID=P1"));
             await Pallet(HttpMethod.Post, "InsertPallet", new { UniqueID = "P1", StockID = 1, StockCode = "BOLT", Quantity = 10, DateIn = "2024-05-01", BSMWarehouseBinID = 7 });
@@ -123,7 +123,7 @@ namespace GalvaVio.Tests
         }
 
         [DbFact]
-        public async Task J54APalletIsFoundByUniqueIdIdBinAndLocation()
+        public async Task APalletIsFoundByUniqueIdIdBinAndLocation()
         {
             await Pallet(HttpMethod.Post, "InsertPallet", new { UniqueID = "P3", StockID = 1, StockCode = "BOLT", Quantity = 3, DateIn = "2024-05-02", BSMWarehouseBinID = 1 });
             await Pallet(HttpMethod.Post, "InsertPallet", new { UniqueID = "P4", StockID = 2, StockCode = "NUT", Quantity = 4, DateIn = "2024-05-02", BSMWarehouseBinID = 2 });
@@ -137,7 +137,7 @@ namespace GalvaVio.Tests
         }
 
         [DbFact]
-        public async Task J55PalletRecordsAreAddedChangedAndDeletedWithTheirRows()
+        public async Task PalletRecordsAreAddedChangedAndDeletedWithTheirRows()
         {
             var p5 = await Post("api/bins/UpdatePallet", new { UniqueID = "P5", StockID = 1, StockCode = "BOLT", Quantity = 5, DateCreated = "2024-05-03" });
             var p6 = await Post("api/bins/UpdatePallet", new { UniqueID = "P6", StockID = 2, StockCode = "NUT", Quantity = 6, DateCreated = "2024-05-03" });
@@ -151,27 +151,27 @@ namespace GalvaVio.Tests
         }
 
         [DbFact]
-        public async Task J56BinActivityIsRecordedAndPalletHistoryReviewed()
+        public async Task BinActivityIsRecordedAndPalletHistoryReviewed()
         {
             await Put("api/bins/InsertBinActivity", new { StockID = 1, BSMWarehouseBinID = 11, StockCode = "BOLT", Quantity = 3, ActivityType = 1, TransactionDate = "2024-06-01", CreatedDate = "2024-06-01" });
             await Put("api/bins/InsertBinActivity", new { StockID = 2, BSMWarehouseBinID = 11, StockCode = "NUT", Quantity = 2, ActivityType = 2, TransactionDate = "2024-06-02", CreatedDate = "2024-06-02" });
             var first = (await Get("api/bins/GetBinHistory?binId=11")).First();
             await Put("api/bins/UpdateBinActivity", new { ID = (long)first["ID"], StockID = 1, BSMWarehouseBinID = 11, StockCode = "BOLT", Quantity = 4, ActivityType = 5, CreatedDate = "2024-06-01" });
-            await Pallet(HttpMethod.Post, "InsertPallet", new { UniqueID = "P7", StockID = 1, StockCode = "BOLT", Quantity = 1, DateIn = "2025-01-02", BSMWarehouseBinID = 11 });
-            await Pallet(HttpMethod.Post, "InsertPallet", new { UniqueID = "P8", StockID = 2, StockCode = "NUT", Quantity = 1, DateIn = "2025-01-02", BSMWarehouseBinID = 11 });
+            await Pallet(HttpMethod.Post, "InsertPallet", new { UniqueID = "P7", StockID = 1, StockCode = "BOLT", Quantity = 1, DateIn = "2024-01-02", BSMWarehouseBinID = 11 });
+            await Pallet(HttpMethod.Post, "InsertPallet", new { UniqueID = "P8", StockID = 2, StockCode = "NUT", Quantity = 1, DateIn = "2024-01-02", BSMWarehouseBinID = 11 });
             await Pallet(HttpMethod.Put, "UpdatePalletOut", new { ID = (long)(await Get("api/pallet/GetPalletByUniqueID?uniqueID=P8"))["ID"] });
 
             var history = await Get("api/bins/GetBinHistory?binId=11");
             Assert.Equal(new[] { "Out", "Move Out" }, history.Select(x => (string)x["Activity"]));
             Assert.Equal(new[] { 4m, 2m }, history.Select(x => (decimal)x["Quantity"]));
-            var pallets = await Get("api/bins/GetPalletHistory?dateFrom=2025-01-01&dateTo=2025-01-31&completed=true&outstanding=true");
+            var pallets = await Get("api/bins/GetPalletHistory?dateFrom=2024-01-01&dateTo=2024-01-31&completed=true&outstanding=true");
             Assert.Equal(new[] { "P7", "P8" }, pallets.Select(x => (string)x["UniqueID"]).OrderBy(x => x));
-            Assert.Equal("P8", (string)(await Get("api/bins/GetPalletHistory?dateFrom=2025-01-01&dateTo=2025-01-31&completed=true&outstanding=false")).Single()["UniqueID"]);
+            Assert.Equal("P8", (string)(await Get("api/bins/GetPalletHistory?dateFrom=2024-01-01&dateTo=2024-01-31&completed=true&outstanding=false")).Single()["UniqueID"]);
             Assert.Equal(HttpStatusCode.BadRequest, (await client.SendJson(HttpMethod.Put, "api/bins/UpdateBinActivity")).StatusCode);
         }
 
         [DbFact]
-        public async Task J57StorageBillingLinesAreRaisedAsOneUnpostedBatch()
+        public async Task StorageBillingLinesAreRaisedAsOneUnpostedBatch()
         {
             var response = await client.SendJson(HttpMethod.Put, "api/warehouses/UpdateBilling", new[]
             {
