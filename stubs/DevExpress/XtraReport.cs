@@ -1,6 +1,6 @@
 // Stand-in for DevExpress XtraReports' XtraReport (not served here): a plain stand-in, not a
-// renderer, with the members WebOrderBLL.cs calls. FromStream keeps the stored layout and its
-// report name; ExportToPdf writes a minimal valid one-page PDF listing that name and, for each
+// renderer, with the members WebOrderBLL.cs calls. FromStream keeps the stored layout's report
+// name; ExportToPdf writes a minimal valid one-page PDF listing that name and, for each
 // item of the DataSource, its public properties as Name=Value pairs.
 using System;
 using System.Collections;
@@ -24,9 +24,7 @@ namespace DevExpress.XtraReports.UI
 
         private List<string> _documentLines;
 
-        /// <summary>The stored layout, as read by FromStream (empty for a new report).</summary>
-        internal byte[] LayoutBytes { get; private set; } = new byte[0];
-        internal string LayoutText { get; private set; } = "";
+        /// <summary>The report's name, as read by FromStream from the stored layout.</summary>
         internal string LayoutName { get; private set; } = "";
 
         public object DataSource { get; set; }
@@ -44,7 +42,7 @@ namespace DevExpress.XtraReports.UI
             string text;
             using (var reader = new StreamReader(new MemoryStream(bytes), Encoding.UTF8, detectEncodingFromByteOrderMarks: true))
                 text = reader.ReadToEnd();
-            return new XtraReport { LayoutBytes = bytes, LayoutText = text, LayoutName = ReadName(text) };
+            return new XtraReport { LayoutName = ReadName(text) };
         }
 
         /// <summary>The report's name: the layout's root Name attribute, else the first Name = "..." in it, else its first line.</summary>
