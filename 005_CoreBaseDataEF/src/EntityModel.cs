@@ -133,10 +133,10 @@ namespace CoreBase.Data.EF
 
             // Entry also tracks an entity this context has not loaded. Marking it Modified makes
             // SaveChanges write it as an update.
-            var d = this.EntityDataContext.Entry(entity);
-            if (d != null)
+            var entry = this.EntityDataContext.Entry(entity);
+            if (entry != null)
             {
-                d.State = System.Data.Entity.EntityState.Modified;
+                entry.State = System.Data.Entity.EntityState.Modified;
             }
             if (saveChanges)
             {
